@@ -1,0 +1,58 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SystemApp_RoleManage_Default" Codebehind="Default.aspx.cs" Debug="true" %>
+
+<%@ Register Assembly="RtSoft.WebControls" Namespace="RtSoft.WebControls" TagPrefix="cc1" %>
+
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
+<cc1:TabOptionWebControls ID="Tabs" runat="server">
+    <cc1:TabOptionItem ID="Tab1" runat="server" Tab_Name="职位管理">
+    <asp:GridView ID="gvList" runat="server" Width="100%" 
+            OnRowCancelingEdit="gvListRowCancelingEdit" 
+            OnRowDeleting="gvListRowDeleting" OnRowEditing="gvListRowEditing" 
+            OnRowUpdating="gvListRowUpdating" CssClass="table-box" 
+            HeaderStyle-CssClass="table_title" RowStyle-CssClass="row" 
+            AlternatingRowStyle-CssClass="altrow">
+    <Columns>
+        <asp:BoundField HeaderText="职位名称" DataField="RoleName">
+        <ItemStyle Width="300px" />
+        </asp:BoundField>
+        <asp:TemplateField HeaderText="创建时间"><ItemTemplate><%# DateTime.Parse(string.Format("{0}",Eval("CreatedTime"))).ToString("yyyy-MM-dd HH:mm:ss")%>
+                </ItemTemplate>
+        </asp:TemplateField>
+        <asp:TemplateField HeaderText="更新时间"> <ItemTemplate>
+                    <%# DateTime.Parse(string.Format("{0}",Eval("UpdateTime"))).ToString("yyyy-MM-dd HH:mm:ss") %>
+                </ItemTemplate>
+        </asp:TemplateField>
+        <asp:TemplateField HeaderText="人数"> <ItemTemplate>
+                    <%#GetUserCount(Convert.ToInt32(Eval("RoleID")))%>
+                </ItemTemplate>
+        </asp:TemplateField>
+        <asp:HyperLinkField HeaderText="编辑职位权限" DataNavigateUrlFormatString="SetRolePermission.aspx?RoleID={0}" Text="编辑" />
+        <asp:HyperLinkField HeaderText="同步权限到用户" DataNavigateUrlFormatString="In-ParseGroup.aspx?RoleID={0}" Text="同步" />
+        <asp:HyperLinkField HeaderText="成员" DataNavigateUrlFormatString="../UsersManage/Default.aspx?RoleID={0}" Text="成员" />
+        <asp:CommandField ShowEditButton="True" HeaderText="修改" />
+        <asp:CommandField ShowDeleteButton="True" HeaderText="删除" />
+        </Columns>
+    </asp:GridView></cc1:TabOptionItem>
+    <cc1:TabOptionItem ID="Tab2" runat="server" Tab_Name="新建职位">
+    <div style="margin:20px;">
+    <fieldset class="table-box">
+    <table class="query-box">
+        <tr>
+        <td>职位名称：<asp:TextBox ID="txtRoleName" runat="server"></asp:TextBox>&nbsp;<asp:RequiredFieldValidator 
+                            ID="RequiredFieldValidator1" runat="server" 
+                            ControlToValidate="txtRoleName" ErrorMessage="职位名称不能为空" ></asp:RequiredFieldValidator></td>
+        </tr>
+        <tr><td align="center">
+    <asp:Button ID="btnInsert" runat="server" Text="添加" CssClass="button_bak" 
+            onclick="btnInsert_Click"/></td></tr></table></fieldset></div>
+    </cc1:TabOptionItem>
+    <cc1:TabOptionItem ID="Tab3" runat="server" Tab_Name="职位查询">
+    <div style="margin:20px;">
+    <fieldset class="query-box">
+    职位名称：
+    <asp:TextBox ID="txtRoleNameQuery" runat="server"></asp:TextBox>
+                &nbsp;<asp:Button ID="btnSelect" runat="server" Text="查询" CssClass="button_bak" 
+            onclick="btnSelect_Click" /></fieldset></div>
+    </cc1:TabOptionItem>
+    </cc1:TabOptionWebControls>
+</asp:Content>
