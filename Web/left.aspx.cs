@@ -36,7 +36,7 @@ public partial class left : System.Web.UI.Page
         pagerParam.Where = "IsSystem=0 and IsShow=1 and ParentID=0";
         // The total count is required by the call but unused here.
         int totalCount = 0;
-        System.Data.DataSet dataSet = BLL.FunctionsBus.GetDataList(pagerParam, out totalCount);
+        System.Data.DataSet dataSet = Library.BLL.FunctionsBus.GetDataList(pagerParam, out totalCount);
         LeftMenu.DataSource = dataSet;
         LeftMenu.DataBind();
     }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="wrong.aspx.cs" Inherits="wrong" %>

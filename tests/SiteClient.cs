@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// A browser for the tests: talks to the started site (scripts/site.sh start) over HTTP with
+    /// cookies, and posts a page's form back with every field the page holds, as a browser does.
+    /// </summary>
+    public class SiteClient
+    {
+        public static readonly Uri Site = new Uri("http://127.0.0.1:8080/");
+        public readonly CookieContainer Cookies = new CookieContainer();
+        readonly HttpClient http;
+        public string Html = "";
+        public Uri Url = Site;
+
+        public SiteClient()
+        {
+            http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { Timeout = TimeSpan.FromMinutes(5) };
+        }
+
+        /// <summary>A client signed in through Login.aspx.</summary>
+        public static SiteClient SignIn(string userId, string password)
+        {
+            SiteClient client = new SiteClient();
+            client.Get("Login.aspx");
+            client.Post(new Dictionary<string, string> { { "txtUserName", userId }, { "txtPassword", password }, { "btnSubmit.x", "1" }, { "btnSubmit.y", "1" } });
+            return client;
+        }
+
+        string Read(HttpResponseMessage response)
+        {
+            Url = response.RequestMessage.RequestUri;
+            Html = response.Content.ReadAsStringAsync().Result;
+            return Html;
+        }
+
+        public string Get(string path)
+        {
+            return Read(http.GetAsync(new Uri(Url, path)).Result);
+        }
+
+        /// <summary>Posts the current page's form: its fields as they stand, then the given ones.</summary>
+        public string Post(Dictionary<string, string> fields)
+        {
+            Dictionary<string, string> form = FormFields();
+            foreach (KeyValuePair<string, string> f in fields)
+            {
+                if (f.Value == null) form.Remove(f.Key); else form[f.Key] = f.Value;
+            }
+            string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+            return Read(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+        }
+
+        /// <summary>Clicks a button of the page.</summary>
+        public string Click(string buttonName, Dictionary<string, string> fields = null)
+        {
+            Dictionary<string, string> all = fields ?? new Dictionary<string, string>();
+            all[buttonName] = Regex.Match(Html, "name=\"" + Regex.Escape(buttonName) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            return Post(all);
+        }
+
+        /// <summary>Follows a __doPostBack link (a grid command, a LinkButton).</summary>
+        public string PostBack(string target, string argument = "", Dictionary<string, string> fields = null)
+        {
+            Dictionary<string, string> all = fields ?? new Dictionary<string, string>();
+            all["__EVENTTARGET"] = target;
+            all["__EVENTARGUMENT"] = argument;
+            return Post(all);
+        }
+
+        /// <summary>The values a browser would send: inputs (checked boxes only), text areas and selects.</summary>
+        public Dictionary<string, string> FormFields()
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(Html, "<input[^>]*>"))
+            {
+                string tag = m.Value, name = Attr(tag, "name"), type = Attr(tag, "type").ToLower();
+                if (name == "" || type == "submit" || type == "image" || type == "button" || type == "reset")
+                    continue;
+                if ((type == "checkbox" || type == "radio") && !tag.Contains("checked"))
+                    continue;
+                form[name] = type == "checkbox" && Attr(tag, "value") == "" ? "on" : Attr(tag, "value");
+            }
+            foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>([^<]*)</textarea>"))
+                form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+            {
+                MatchCollection options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>");
+                string value = null;
+                foreach (Match o in options)
+                {
+                    if (value == null || o.Value.Contains("selected"))
+                        value = Attr(o.Value, "value");
+                    if (o.Value.Contains("selected"))
+                        break;
+                }
+                if (value != null)
+                    form[WebUtility.HtmlDecode(m.Groups[1].Value)] = value;
+            }
+            return form;
+        }
+
+        static string Attr(string tag, string name)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        public string Cookie(string name)
+        {
+            Cookie c = Cookies.GetCookies(Site)[name];
+            return c == null ? null : c.Value;
+        }
+
+        /// <summary>The page's text with the tags taken out.</summary>
+        public string Text
+        {
+            get { return WebUtility.HtmlDecode(Regex.Replace(Html, "<[^>]*>", " ")); }
+        }
+    }
+}
