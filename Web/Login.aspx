@@ -20,7 +20,7 @@
         </tr>
         <tr class="row">
             <td colspan="2" align="center">
-                <asp:ImageButton ID="btnSubmit" runat="server" ImageUrl="images/login.gif" AlternateText="登录" OnClick="btnSubmit_Click" /><br />
+                <asp:ImageButton ID="btnSubmit" runat="server" ImageUrl="images/login.gif" AlternateText="登录" ToolTip="登录" CssClass="button_bak" Width="64" Height="24" OnClick="btnSubmit_Click" /><br />
                 <asp:Label ID="lblError" runat="server"></asp:Label>
             </td>
         </tr>

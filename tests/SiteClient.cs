@@ -24,6 +24,8 @@ namespace Tests
         public SiteClient()
         {
             http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { Timeout = TimeSpan.FromMinutes(5) };
+            // A browser's name: the site renders its client-side validators for browsers it knows.
+            http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/156.0.0.0 Safari/537.36");
         }
 
         /// <summary>A client signed in through Login.aspx.</summary>
@@ -44,7 +46,7 @@ namespace Tests
 
         public string Get(string path)
         {
-            return Read(http.GetAsync(new Uri(Url, path)).Result);
+            return Read(http.GetAsync(new Uri(Site, path)).Result);
         }
 
         /// <summary>Posts the current page's form: its fields as they stand, then the given ones.</summary>
@@ -59,11 +61,12 @@ namespace Tests
             return Read(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
         }
 
-        /// <summary>Clicks a button of the page.</summary>
-        public string Click(string buttonName, Dictionary<string, string> fields = null)
+        /// <summary>Clicks the button with this ID.</summary>
+        public string Click(string id, Dictionary<string, string> fields = null)
         {
             Dictionary<string, string> all = fields ?? new Dictionary<string, string>();
-            all[buttonName] = Regex.Match(Html, "name=\"" + Regex.Escape(buttonName) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            string name = Name(id);
+            all[name] = Regex.Match(Html, "name=\"" + Regex.Escape(name) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
             return Post(all);
         }
 
@@ -111,6 +114,36 @@ namespace Tests
         static string Attr(string tag, string name)
         {
             return WebUtility.HtmlDecode(Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        /// <summary>The form name of the page's control with this ID (its name ends in $ID).</summary>
+        public string Name(string id)
+        {
+            Match m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + "|" + Regex.Escape(id) + ")\"");
+            Assert.True(m.Success, "no control " + id + " on " + Url);
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>Form fields by control ID: id, value, id, value, ...</summary>
+        public Dictionary<string, string> Fields(params string[] idsAndValues)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            for (int i = 0; i < idsAndValues.Length; i += 2)
+                fields[Name(idsAndValues[i])] = idsAndValues[i + 1];
+            return fields;
+        }
+
+        /// <summary>Clicks the post-back link with this text in the grid row that holds rowText.</summary>
+        public string RowPostBack(string rowText, string linkText, Dictionary<string, string> fields = null)
+        {
+            foreach (Match row in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+            {
+                if (!row.Value.Contains(rowText)) continue;
+                Match link = Regex.Match(row.Value, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(linkText) + "<");
+                if (link.Success)
+                    return PostBack(link.Groups[1].Value, link.Groups[2].Value, fields);
+            }
+            throw new Exception("no link " + linkText + " in a row with " + rowText);
         }
 
         public string Cookie(string name)

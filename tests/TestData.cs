@@ -23,5 +23,21 @@ namespace Tests
                 UserPrivilegeBus.Insert(new UserPrivilege { UserID = user.UserID, FunctionCode = code, Range = 2 });
             return user;
         }
+
+        /// <summary>Gives the user a function code with a range (0 self, 1 department, 2 all).</summary>
+        public static void Grant(string userId, string code, int range)
+        {
+            UserPrivilegeBus.Insert(new UserPrivilege { UserID = userId, FunctionCode = code, Range = range });
+        }
+
+        /// <summary>A role holding the given codes with range 1.</summary>
+        public static Roles Role(params string[] codes)
+        {
+            Roles role = new Roles { RoleName = Name("职位"), Description = "" };
+            role.RoleID = RoleBus.Insert(role);
+            foreach (string code in codes)
+                RolePrivilegeBus.Insert(new RolePrivilege { RoleID = role.RoleID, FunctionCode = code, Range = 1 });
+            return role;
+        }
     }
 }

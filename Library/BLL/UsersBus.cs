@@ -23,6 +23,7 @@ namespace Library.BLL
                 return (int)TipInformation.UserNameClose;
             int count = DbHelper.Execute("UPDATE sys_Users SET LastLoginTime=@p0, LoginTimes=LoginTimes+1 WHERE UserID=@p1", DateTime.Now, userId);
             CacheHelper.Remove("wt-UserInfo-" + userId);
+            CacheHelper.Remove("wt-UserPrivilege-" + userId);
             return count > 0 ? (int)TipInformation.LoginSuccess : -1;
         }
 

@@ -1,10 +1,10 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SystemApp_RoleManage_SetRolePermission" Codebehind="SetRolePermission.aspx.cs" Title="Untitled Page" Debug="true" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SystemApp_UserManage_SetEmployeePermission" Title="Untitled Page" %>
 
 <%@ Register Assembly="RtSoft.WebControls" Namespace="RtSoft.WebControls" TagPrefix="cc1" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
     <cc1:TabOptionWebControls ID="Tabs" runat="server">
-    <cc1:TabOptionItem ID="Tab1" runat="server" Tab_Name="职位权限设置">
+    <cc1:TabOptionItem ID="Tab1" runat="server" Tab_Name="员工权限设置">
         <asp:GridView ID="GvPermission" runat="server" Width="100%" AutoGenerateColumns="False" OnRowDataBound="GvPermission_RowDataBound" CssClass="table-box" HeaderStyle-CssClass="table_title" RowStyle-CssClass="row">
             <Columns>
                 <asp:TemplateField HeaderText="功能模块"><ItemTemplate>

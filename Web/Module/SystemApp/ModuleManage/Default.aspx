@@ -69,7 +69,7 @@
                         </asp:TemplateField>
                         <asp:TemplateField HeaderText="管理子类" FooterStyle-HorizontalAlign="Center">
                         <ItemTemplate>
-                            <a href="?ParentID=<%#Eval("FunctionID") %>&MenuName=<%# Server.HtmlAttributeEncode(HttpUtility.UrlEncode(Convert.ToString(Eval("FunctionName")))) %>">管理子类</a>                            
+                            <a href="?ParentID=<%#Eval("FunctionID") %>&MenuName=<%# HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(Convert.ToString(Eval("FunctionName")))) %>">管理子类</a>                            
                         </ItemTemplate>
                     </asp:TemplateField>
                     

@@ -1,20 +1,27 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SystemApp_RoleManage_Default" Codebehind="Default.aspx.cs" Debug="true" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SystemApp_RoleManage_Default" CodeFile="Default.aspx.cs" Debug="true" %>
 
 <%@ Register Assembly="RtSoft.WebControls" Namespace="RtSoft.WebControls" TagPrefix="cc1" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
 <cc1:TabOptionWebControls ID="Tabs" runat="server">
     <cc1:TabOptionItem ID="Tab1" runat="server" Tab_Name="职位管理">
-    <asp:GridView ID="gvList" runat="server" Width="100%" 
+    <asp:GridView ID="gvList" runat="server" Width="100%" AutoGenerateColumns="False"
             OnRowCancelingEdit="gvListRowCancelingEdit" 
             OnRowDeleting="gvListRowDeleting" OnRowEditing="gvListRowEditing" 
             OnRowUpdating="gvListRowUpdating" CssClass="table-box" 
             HeaderStyle-CssClass="table_title" RowStyle-CssClass="row" 
             AlternatingRowStyle-CssClass="altrow">
     <Columns>
-        <asp:BoundField HeaderText="职位名称" DataField="RoleName">
-        <ItemStyle Width="300px" />
-        </asp:BoundField>
+        <asp:TemplateField HeaderText="职位名称"><ItemStyle Width="300px" />
+                        <ItemTemplate>
+                        <asp:HiddenField ID="hfID" runat="server" Value='<%# Eval("RoleID") %>' />
+                        <%# HttpUtility.HtmlEncode(Convert.ToString(Eval("RoleName"))) %>
+                        </ItemTemplate>
+                        <EditItemTemplate>
+                            <asp:HiddenField ID="hfID" runat="server" Value='<%# Eval("RoleID") %>' />
+                            <asp:TextBox ID="txtRoleName" runat="server" Text='<%# Eval("RoleName") %>'></asp:TextBox>
+                        </EditItemTemplate>
+        </asp:TemplateField>
         <asp:TemplateField HeaderText="创建时间"><ItemTemplate><%# DateTime.Parse(string.Format("{0}",Eval("CreatedTime"))).ToString("yyyy-MM-dd HH:mm:ss")%>
                 </ItemTemplate>
         </asp:TemplateField>
@@ -26,9 +33,9 @@
                     <%#GetUserCount(Convert.ToInt32(Eval("RoleID")))%>
                 </ItemTemplate>
         </asp:TemplateField>
-        <asp:HyperLinkField HeaderText="编辑职位权限" DataNavigateUrlFormatString="SetRolePermission.aspx?RoleID={0}" Text="编辑" />
-        <asp:HyperLinkField HeaderText="同步权限到用户" DataNavigateUrlFormatString="In-ParseGroup.aspx?RoleID={0}" Text="同步" />
-        <asp:HyperLinkField HeaderText="成员" DataNavigateUrlFormatString="../UsersManage/Default.aspx?RoleID={0}" Text="成员" />
+        <asp:HyperLinkField HeaderText="编辑职位权限" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="SetRolePermission.aspx?RoleID={0}" Text="编辑" />
+        <asp:HyperLinkField HeaderText="同步权限到用户" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="In-ParseGroup.aspx?RoleID={0}" Text="同步" />
+        <asp:HyperLinkField HeaderText="成员" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="../UserManage/Default.aspx?RoleID={0}" Text="成员" />
         <asp:CommandField ShowEditButton="True" HeaderText="修改" />
         <asp:CommandField ShowDeleteButton="True" HeaderText="删除" />
         </Columns>

@@ -1,1 +1,0 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Module_SystemApp_RoleManage_In_ParseGroup" Codebehind="In-ParseGroup.aspx.cs" Debug="true" %>
