@@ -139,7 +139,7 @@ namespace Tests
             foreach (Match row in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
             {
                 if (!row.Value.Contains(rowText)) continue;
-                Match link = Regex.Match(row.Value, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(linkText) + "<");
+                Match link = Regex.Match(row.Value, "(?:__doPostBack|WebForm_DoPostback)\\((?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;),(?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;)[^\"]*\\)\"[^>]*>" + Regex.Escape(linkText) + "<");
                 if (link.Success)
                     return PostBack(link.Groups[1].Value, link.Groups[2].Value, fields);
             }

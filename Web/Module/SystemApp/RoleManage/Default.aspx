@@ -36,7 +36,7 @@
         <asp:HyperLinkField HeaderText="编辑职位权限" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="SetRolePermission.aspx?RoleID={0}" Text="编辑" />
         <asp:HyperLinkField HeaderText="同步权限到用户" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="In-ParseGroup.aspx?RoleID={0}" Text="同步" />
         <asp:HyperLinkField HeaderText="成员" DataNavigateUrlFields="RoleID" DataNavigateUrlFormatString="../UserManage/Default.aspx?RoleID={0}" Text="成员" />
-        <asp:CommandField ShowEditButton="True" HeaderText="修改" />
+        <asp:CommandField ShowEditButton="True" HeaderText="修改" CausesValidation="false" />
         <asp:CommandField ShowDeleteButton="True" HeaderText="删除" />
         </Columns>
     </asp:GridView></cc1:TabOptionItem>
