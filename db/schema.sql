@@ -111,6 +111,17 @@ CREATE TABLE GoodsOut (
   Remarks varchar(500) NOT NULL DEFAULT ''
 ) DEFAULT CHARSET=utf8mb4;
 
+-- The lists of goods in and out with the names they show.
+CREATE VIEW v_GoodsIn AS
+  SELECT i.*, g.GoodsName, g.GoodsSpell, c.RealName AS CaiGouName, p.RealName AS PersonName, i.Number * i.InPrice AS Money
+  FROM GoodsIn i LEFT JOIN Goods g ON g.GoodsID = i.GoodsID
+  LEFT JOIN sys_Users c ON c.ID = i.CaiGouID LEFT JOIN sys_Users p ON p.ID = i.PersonID;
+
+CREATE VIEW v_GoodsOut AS
+  SELECT o.*, g.GoodsName, g.GoodsSpell, d.DepName, l.RealName AS LingYongName, p.RealName AS PersonName, o.Number * o.OutPrice AS Money
+  FROM GoodsOut o LEFT JOIN Goods g ON g.GoodsID = o.GoodsID LEFT JOIN sys_Department d ON d.DepID = o.DepartmentID
+  LEFT JOIN sys_Users l ON l.ID = o.LingYongID LEFT JOIN sys_Users p ON p.ID = o.PersonID;
+
 INSERT INTO sys_Department (DepID, DepName, ParentID) VALUES (1, '食堂', 0);
 INSERT INTO sys_Roles (RoleID, RoleName, Description, CreatedTime, UpdateTime) VALUES (1, '管理员', '', NOW(), NOW());
 INSERT INTO sys_Users (UserID, RealName, Password, DepID, RoleID, IsLocked, IsSuper, LastLoginTime, LoginTimes)

@@ -36,6 +36,7 @@ start_web() {
     stop_web
     MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$ROOT/Web" /socket=tcp:127.0.0.1:9000 > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
+    for i in $(seq 60); do (echo > /dev/tcp/127.0.0.1/9000) 2>/dev/null && break; sleep 1; done
     mkdir -p "$RUN/nginx"
     cat > "$RUN/nginx.conf" <<CONF
 pid $RUN/nginx.pid;

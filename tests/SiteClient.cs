@@ -18,6 +18,7 @@ namespace Tests
         public static readonly Uri Site = new Uri("http://127.0.0.1:8080/");
         public readonly CookieContainer Cookies = new CookieContainer();
         readonly HttpClient http;
+        public HttpClient Http { get { return http; } }
         public string Html = "";
         public Uri Url = Site;
 
@@ -138,12 +139,25 @@ namespace Tests
         {
             foreach (Match row in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
             {
-                if (!row.Value.Contains(rowText)) continue;
-                Match link = Regex.Match(row.Value, "(?:__doPostBack|WebForm_DoPostback)\\((?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;),(?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;)[^\"]*\\)\"[^>]*>" + Regex.Escape(linkText) + "<");
-                if (link.Success)
-                    return PostBack(link.Groups[1].Value, link.Groups[2].Value, fields);
+                if (row.Value.Contains(rowText) && LinkPostBack(row.Value, linkText, fields))
+                    return Html;
             }
             throw new Exception("no link " + linkText + " in a row with " + rowText);
+        }
+
+        /// <summary>Clicks the page's post-back link with this text (a pager's page, say).</summary>
+        public string PostBackLink(string linkText)
+        {
+            Assert.True(LinkPostBack(Html, linkText, null), "no link " + linkText);
+            return Html;
+        }
+
+        bool LinkPostBack(string html, string linkText, Dictionary<string, string> fields)
+        {
+            Match link = Regex.Match(html, "(?:__doPostBack|WebForm_DoPostback)\\((?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;),(?:&#39;|&quot;)([^&]*)(?:&#39;|&quot;)[^\"]*\\)\"[^>]*>" + Regex.Escape(linkText) + "<");
+            if (link.Success)
+                PostBack(link.Groups[1].Value, link.Groups[2].Value, fields);
+            return link.Success;
         }
 
         public string Cookie(string name)

@@ -15,7 +15,7 @@ namespace Library.BLL
         }
 
         /// <summary>Newest first.</summary>
-        public static DataSet GetDataList(PagerParam param, out int count)
+        public static DataSet GetDataList(PagerParam param, ref int count)
         {
             return DbHelper.GetPage("sys_Log", "LogID", param, out count);
         }

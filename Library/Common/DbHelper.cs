@@ -93,14 +93,19 @@ namespace Library.Common
             return string.IsNullOrEmpty(where) ? "" : " WHERE " + where;
         }
 
-        /// <summary>One page of a table or view: the page's where-clause is used as it is given.</summary>
-        public static DataSet GetPage(string table, string defaultOrder, PagerParam param, out int count)
+        /// <summary>
+        /// One page of a table or view: the page's where-clause is used as it is given; one written
+        /// here names its values @p0, @p1, ... in args.
+        /// </summary>
+        public static DataSet GetPage(string table, string defaultOrder, PagerParam param, out int count, params object[] args)
         {
-            count = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + table + Filter(param.Where)));
+            count = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + table + Filter(param.Where), args));
             string order = string.IsNullOrEmpty(param.OrderField) ? defaultOrder : param.OrderField;
-            long offset = (long)(Math.Max(param.PageIndex, 1) - 1) * param.PageSize;
-            return Query("SELECT * FROM " + table + Filter(param.Where) + " ORDER BY " + order
-                + (param.OrderType == Order.Asc ? " ASC" : " DESC") + " LIMIT @p0, @p1", offset, (long)param.PageSize);
+            List<object> values = new List<object>(args);
+            values.Add((long)(Math.Max(param.PageIndex, 1) - 1) * param.PageSize);
+            values.Add((long)param.PageSize);
+            return Query("SELECT * FROM " + table + Filter(param.Where) + " ORDER BY " + order + (param.OrderType == Order.Asc ? " ASC" : " DESC")
+                + " LIMIT @p" + args.Length + ", @p" + (args.Length + 1), values.ToArray());
         }
 
         public static List<T> ToList<T>(DataTable table) where T : new()

@@ -1,11 +1,11 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true"
-    CodeFile="GoodsInEdit.aspx.cs" Inherits="Module_BasicInfo_GoodsInEdit" Title="修改入库" %>
+    Inherits="Module_Invoicing_GoodOutEdit" Title="修改出库" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
 <asp:ScriptManager ID="ScriptManager1" runat="server">
 </asp:ScriptManager>
  <script language="javascript" src="../../My97DatePicker/WdatePicker.js" type="text/javascript"></script>
 <rt:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
-        <rt:TabOptionItem ID="TabOption1" Tab_Name="修改入库">
+        <rt:TabOptionItem ID="TabOption1" Tab_Name="修改出库">
             <table class="table-box">
                 <tr class="row">
                     <td>
@@ -27,7 +27,7 @@
                 </tr>
                 <tr class="row">
                     <td style="height: 26px">
-                        入库日期：</td>
+                        出库日期：</td>
                     <td style="height: 26px">
                       <asp:TextBox ID="txtAddTime" CssClass="text_input" onFocus="WdatePicker({isShowClear:false,readOnly:true})" runat="server" Width="149px" ></asp:TextBox>
                                <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtAddTime"
@@ -41,28 +41,22 @@
                        <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtNumber"
                         ErrorMessage="*"></asp:RequiredFieldValidator>
                                        <asp:RangeValidator ID="RangeValidator1" runat="server" ControlToValidate="txtNumber"
-                        ErrorMessage="*" Type="Double"></asp:RangeValidator>
-                        单价：
-                        <asp:TextBox ID="txtPrice" CssClass="text_input" runat="server" Width="149px" ReadOnly="True"></asp:TextBox>&nbsp;
-         
-                        <font color='red'>单价不允许更改</font></td>
+                        ErrorMessage="*" Type="Double" MinimumValue="0" MaximumValue="99999999"></asp:RangeValidator>
+                        </td>
                     <td style="height: 26px">
-                        采购员：</td>
+                        领用部门：</td>
                     <td style="height: 26px">
-                   <asp:DropDownList ID="ddlCaiGouID" runat="server">
+                   <asp:DropDownList ID="ddlDepartmentID" runat="server">
+                    </asp:DropDownList>   
+                    领用人：<asp:DropDownList ID="ddlLingYongID" runat="server">
                     </asp:DropDownList>   
                     经手人：<asp:DropDownList ID="ddlJinShouRen" runat="server">
                     </asp:DropDownList>   
-                    
                    </td>
                   <td style="height: 26px">
-                      供货单位：</td>
+                      备注：</td>
                     <td style="height: 26px">
-                   
-<asp:DropDownList ID="ddlsupply" runat="server" AutoPostBack="True" OnSelectedIndexChanged="ddlsupply_SelectedIndexChanged">
-                    </asp:DropDownList>
-                          <asp:DropDownList ID="ddlMan" runat="server" >
-                    </asp:DropDownList>      &nbsp;备注:<asp:TextBox ID="txtRemarks" Height="73px" Width="526px" CssClass="text_input"
+                    <asp:TextBox ID="txtRemarks" Height="73px" Width="526px" CssClass="text_input"
                                                             runat="server" TextMode="MultiLine"></asp:TextBox>                    
                       </td>
                    

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="GoodsIn.aspx.cs" Inherits="Module_Invoicing_GoodsIn" Title="Untitled Page" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_Invoicing_GoodsIn" Title="Untitled Page" %>
 
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="cc1" %>
 <%@ Register Assembly="RtSoft.WebControls" Namespace="RtSoft.WebControls" TagPrefix="cc1" %>
@@ -51,14 +51,14 @@
                        <asp:RequiredFieldValidator
                             ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtNumber" ErrorMessage="*"></asp:RequiredFieldValidator>
                                        <asp:RangeValidator ID="RangeValidator1" runat="server" 
-                            ControlToValidate="txtNumber" ErrorMessage="*" Type="Double"></asp:RangeValidator>
+                            ControlToValidate="txtNumber" ErrorMessage="*" Type="Double" MinimumValue="0" MaximumValue="99999999"></asp:RangeValidator>
                         &nbsp;&nbsp;&nbsp; 单价：<asp:TextBox ID="txtPrice" runat="server" CssClass="text_input" 
                             Width="149px"></asp:TextBox>&nbsp;
                        <asp:RequiredFieldValidator
                             ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtPrice" 
                             ErrorMessage="*"></asp:RequiredFieldValidator>
                                        <asp:RangeValidator ID="RangeValidator2" runat="server" 
-                            ControlToValidate="txtPrice" ErrorMessage="*" Type="Double"></asp:RangeValidator>
+                            ControlToValidate="txtPrice" ErrorMessage="*" Type="Double" MinimumValue="0" MaximumValue="99999999"></asp:RangeValidator>
                                            
                                            </td>
                     <td style="height: 26px">

@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using Library.BLL;
 using Library.Model;
 
-public partial class Module_Invoicing_GoodOut : Utility.CheckPage
+public partial class Module_Invoicing_GoodOut : CheckPage
 {
     public string StrDelete = "false";
     public string StrQ_ID = "0";
@@ -68,7 +68,7 @@ public partial class Module_Invoicing_GoodOut : Utility.CheckPage
         int intRecord = 0;
         ddlDepartmentID.DataTextField = "DepName";
         ddlDepartmentID.DataValueField = "DepID";
-        ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new Utility.PagerParam(), ref intRecord);
+        ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new Utility.PagerParam(), out intRecord);
         ddlDepartmentID.DataBind();
     }
     /// <summary>

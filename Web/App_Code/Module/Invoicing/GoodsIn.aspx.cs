@@ -200,7 +200,7 @@ public partial class Module_Invoicing_GoodsIn : CheckPage
         ddlMan.DataTextField = "ProvideName";
         ddlMan.DataValueField = "ProvideName";
         int RecordCount = 0;
-        ddlMan.DataSource = bll.GetDataList(PagerModel, out RecordCount);
+        ddlMan.DataSource = bll.GetDataList(PagerModel, ref RecordCount);
         ddlMan.DataBind();
         ddlMan.Items.Insert(0, new ListItem("请选择供货人", ""));
         BindData();

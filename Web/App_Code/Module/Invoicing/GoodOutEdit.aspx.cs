@@ -91,7 +91,7 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
         int T = 0;
         this.ddlDepartmentID.DataTextField = "DepName";
         this.ddlDepartmentID.DataValueField = "DepID";
-        this.ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new Utility.PagerParam(), ref T);
+        this.ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new Utility.PagerParam(), out T);
         this.ddlDepartmentID.DataBind();
     }
 
@@ -146,6 +146,12 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
                 GroodOutsmodel.PersonID = Convert.ToInt32(ddlJinShouRen.SelectedValue);
                 GroodOutsmodel.Remarks = txtRemarks.Text .Trim();
 
+                // The stored record is taken out first, so the stock below counts its quantity as
+                // free again and the booking replaces it; leaving before Commit puts it back.
+                using (Utility.Transaction tran = new Utility.Transaction())
+                {
+                tran.Begin();
+                goodOutbus.Delete(OutID);
                 // The whole requested quantity is checked against the total remaining stock for
                 // these goods before any batch is booked. This means the batch loop below never
                 // runs out of stock partway through.
@@ -198,6 +204,8 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
 
 
                     }
+                }
+                tran.Commit();
                 }
                 // The change is logged under the current user's ID, after the booking.
                 Library.Model.Log log = new Library.Model.Log();

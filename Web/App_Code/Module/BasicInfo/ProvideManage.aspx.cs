@@ -142,7 +142,7 @@ public class Module_BasicInfo_ProvideManage : CheckPage, IRequiresSessionState
         Provider model=SeleteParam ();
         ProviderBus const_bus = new ProviderBus();
         Utility.PagerParam pagerParam = new Utility.PagerParam();
-        pagerParam.PageIndex = AspNetPager1.CurrentPageIndex-1;
+        pagerParam.PageIndex = AspNetPager1.CurrentPageIndex;
         pagerParam.PageSize = AspNetPager1.PageSize;
         int count = 0;
         
