@@ -122,6 +122,14 @@ CREATE VIEW v_GoodsOut AS
   FROM GoodsOut o LEFT JOIN Goods g ON g.GoodsID = o.GoodsID LEFT JOIN sys_Department d ON d.DepID = o.DepartmentID
   LEFT JOIN sys_Users l ON l.ID = o.LingYongID LEFT JOIN sys_Users p ON p.ID = o.PersonID;
 
+-- Stock per goods: all in, all out, what is left and its value (column 6).
+CREATE VIEW v_Stock AS
+  SELECT g.GoodsID, g.GoodsName, g.GoodsSpell, IFNULL(i.n, 0) AS RuKuShu, IFNULL(o.n, 0) AS ChuKuShu,
+    IFNULL(i.n, 0) - IFNULL(o.n, 0) AS KuCunShu, IFNULL(i.m, 0) - IFNULL(o.m, 0) AS ShengYuMoney
+  FROM Goods g
+  LEFT JOIN (SELECT GoodsID, SUM(Number) AS n, SUM(Number * InPrice) AS m FROM GoodsIn GROUP BY GoodsID) i ON i.GoodsID = g.GoodsID
+  LEFT JOIN (SELECT GoodsID, SUM(Number) AS n, SUM(Number * OutPrice) AS m FROM GoodsOut GROUP BY GoodsID) o ON o.GoodsID = g.GoodsID;
+
 INSERT INTO sys_Department (DepID, DepName, ParentID) VALUES (1, '食堂', 0);
 INSERT INTO sys_Roles (RoleID, RoleName, Description, CreatedTime, UpdateTime) VALUES (1, '管理员', '', NOW(), NOW());
 INSERT INTO sys_Users (UserID, RealName, Password, DepID, RoleID, IsLocked, IsSuper, LastLoginTime, LoginTimes)

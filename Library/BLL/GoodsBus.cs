@@ -7,7 +7,7 @@ using Utility;
 namespace Library.BLL
 {
     /// <summary>Goods (Goods); names are unique.</summary>
-    public class GoodsBus
+    public partial class GoodsBus
     {
         public Goods GetModel(int goodsId)
         {
@@ -96,7 +96,7 @@ namespace Library.BLL
     }
 
     /// <summary>Goods in (GoodsIn) and the stock left, which is all in less all out.</summary>
-    public class GoodsInBus
+    public partial class GoodsInBus
     {
         public GoodsIn GetModel(int inId)
         {
@@ -146,7 +146,7 @@ namespace Library.BLL
     }
 
     /// <summary>Goods out (GoodsOut).</summary>
-    public class GoodsOutBus
+    public partial class GoodsOutBus
     {
         public GoodsOut GetModel(int outId)
         {

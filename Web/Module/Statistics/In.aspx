@@ -44,7 +44,7 @@
                     <td>
                         入库日期：</td>
                     <td colspan="3">
-                        <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({maxDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtEndTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({minDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtStartTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>
+                        <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({maxDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtEndTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({minDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtStartTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>
                     </td>
                 </tr>
                 <tr class="row">

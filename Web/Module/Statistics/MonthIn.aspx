@@ -23,7 +23,7 @@
                     <td>
                     </td>
                     <td>
-                    <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" Width="100px" onFocus="WdatePicker({dateFmt:'yyyy-MM',maxDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtEndTime\')||\'2020-10-01\'}'})"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" Width="100px" onFocus="WdatePicker({dateFmt:'yyyy-MM',minDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtStartTime\')||\'2020-10-01\'}'})"></asp:TextBox>
+                    <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" Width="100px" onFocus="WdatePicker({dateFmt:'yyyy-MM',maxDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtEndTime\')||\'2020-10-01\'}'})"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" Width="100px" onFocus="WdatePicker({dateFmt:'yyyy-MM',minDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtStartTime\')||\'2020-10-01\'}'})"></asp:TextBox>
                     </td>
                 </tr>
                 <tr class="row">

@@ -52,7 +52,7 @@ public partial class Module_Statistics_Out : CheckPage
         this.ddlDepartmentID.DataValueField = "DepID";
 
         // Fresh default pager parameters; the total it returns is not used.
-        this.ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new PagerParam(), ref total);
+        this.ddlDepartmentID.DataSource = DepartmentBus.GetDataList(new PagerParam(), out total);
         this.ddlDepartmentID.DataBind();
         this.ddlDepartmentID.Items.Insert(0, new ListItem("请选择", "0"));
 

@@ -1,0 +1,35 @@
+using System.Configuration;
+using System.Web;
+
+/// <summary>Helpers of the statistics pages: the "loading" note and the Excel folders.</summary>
+public static class WebUtility
+{
+    /// <summary>
+    /// Sends a "loading" note at once, before the query runs; the page's remove_loading() script,
+    /// registered after the query, takes it away.
+    /// </summary>
+    public static void initJavascript()
+    {
+        HttpResponse response = HttpContext.Current.Response;
+        response.Write("<div id=\"loading\" class=\"loading\">正在查询数据，请稍候……</div>"
+            + "<script type=\"text/javascript\">function remove_loading() { var note = document.getElementById('loading'); if (note) note.style.display = 'none'; }</script>");
+        response.Flush();
+    }
+
+    /// <summary>The folder the exports are written to (appSettings EXCEL_SAVE_PATH; ~ is the site).</summary>
+    public static string EXCEL_SAVE_PATH
+    {
+        get { return MapPath(ConfigurationManager.AppSettings["EXCEL_SAVE_PATH"]); }
+    }
+
+    /// <summary>The folder of the export templates (appSettings EXCEL_TEMPLATE_PATH; ~ is the site).</summary>
+    public static string EXCEL_TEMPLATE_PATH
+    {
+        get { return MapPath(ConfigurationManager.AppSettings["EXCEL_TEMPLATE_PATH"]); }
+    }
+
+    static string MapPath(string path)
+    {
+        return path.StartsWith("~") ? HttpContext.Current.Server.MapPath(path) : path;
+    }
+}
