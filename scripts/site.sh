@@ -21,7 +21,7 @@ start_db() {
             CREATE USER IF NOT EXISTS 'canteen'@'localhost' IDENTIFIED BY 'canteen';
             CREATE USER IF NOT EXISTS 'canteen'@'127.0.0.1' IDENTIFIED BY 'canteen';
             GRANT ALL ON $DB.* TO 'canteen'@'localhost'; GRANT ALL ON $DB.* TO 'canteen'@'127.0.0.1';"
-        mysql $DB < db/schema.sql
+        MYSQL_PWD=canteen mysql -h 127.0.0.1 -u canteen $DB < db/schema.sql
     fi
 }
 

@@ -16,24 +16,29 @@ namespace Utility
             return SplitString(text, separator, StringSplitOptions.None);
         }
 
-        public static string GetServerIp()
+        // The server facts the system state page shows.
+
+        public static string GetServerIp
         {
-            foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
+            get
             {
-                if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
-                    return address.ToString();
+                foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
+                {
+                    if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                        return address.ToString();
+                }
+                return HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"];
             }
-            return HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"];
         }
 
-        public static string GetServerName()
+        public static string GetServerName
         {
-            return Environment.MachineName;
+            get { return Environment.MachineName; }
         }
 
-        public static string GetServerOS()
+        public static string GetServerOS
         {
-            return Environment.OSVersion.ToString();
+            get { return Environment.OSVersion.ToString(); }
         }
 
         /// <summary>The site's folder on disk.</summary>

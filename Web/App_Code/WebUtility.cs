@@ -1,4 +1,5 @@
-using System.Configuration;
+using System.Collections.Specialized;
+using System.Web.Configuration;
 using System.Web;
 
 /// <summary>Helpers of the statistics pages: the "loading" note and the Excel folders.</summary>
@@ -19,13 +20,22 @@ public static class WebUtility
     /// <summary>The folder the exports are written to (appSettings EXCEL_SAVE_PATH; ~ is the site).</summary>
     public static string EXCEL_SAVE_PATH
     {
-        get { return MapPath(ConfigurationManager.AppSettings["EXCEL_SAVE_PATH"]); }
+        get { return MapPath(Settings["EXCEL_SAVE_PATH"]); }
     }
 
     /// <summary>The folder of the export templates (appSettings EXCEL_TEMPLATE_PATH; ~ is the site).</summary>
     public static string EXCEL_TEMPLATE_PATH
     {
-        get { return MapPath(ConfigurationManager.AppSettings["EXCEL_TEMPLATE_PATH"]); }
+        get { return MapPath(Settings["EXCEL_TEMPLATE_PATH"]); }
+    }
+
+    /// <summary>
+    /// The appSettings as the system settings page holds them: it changes them in memory, and the
+    /// web host keeps one copy of them for each page's path.
+    /// </summary>
+    static NameValueCollection Settings
+    {
+        get { return (NameValueCollection)WebConfigurationManager.GetSection("appSettings", VirtualPathUtility.ToAbsolute("~/Module/SysMaintenance/SystemConfig.aspx")); }
     }
 
     static string MapPath(string path)

@@ -48,7 +48,7 @@
                 脚本超时时间：
             </td>
             <td class="table_body">
-                <%=(Server.ScriptTimeout / 1000).ToString() %> 秒
+                <%=Server.ScriptTimeout.ToString() %> 秒
             </td>
         </tr>
         <tr>

@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using Library.BLL;
 
 
-public class Module_SysMaintenance_SystemLogs : CheckPage
+public partial class Module_SysMaintenance_SystemLogs : CheckPage
 {
     protected GridView gvList;
     protected Wuqi.Webdiyer.AspNetPager AspNetPager1;

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="SystemLogs.aspx.cs" Inherits="Module_SysMaintenance_SystemLogs" Title="Untitled Page" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Module_SysMaintenance_SystemLogs" Title="Untitled Page" %>
 <%@ Register Assembly="RtSoft.WebControls" Namespace="RtSoft.WebControls" TagPrefix="cc1" %>
 <%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
@@ -45,7 +45,7 @@
                         <td>搜索范围：
                         </td>
                         <td>
-                           <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({maxDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtEndTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({minDate:'#F{$dp.$D(\'ctl00$ContentPlaceHolder1$txtStartTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox> 
+                           <asp:TextBox ID="txtStartTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({maxDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtEndTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox>--<asp:TextBox ID="txtEndTime" runat="server" CssClass="Wdate" onFocus="WdatePicker({minDate:'#F{$dp.$D(\'ctl00_ContentPlaceHolder1_txtStartTime\')||\'2020-10-01\'}'})" Width="100px"></asp:TextBox> 
                            
                     </tr>
                   <tr class="row">
