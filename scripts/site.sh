@@ -21,6 +21,7 @@ start_db() {
             CREATE USER IF NOT EXISTS 'canteen'@'localhost' IDENTIFIED BY 'canteen';
             CREATE USER IF NOT EXISTS 'canteen'@'127.0.0.1' IDENTIFIED BY 'canteen';
             GRANT ALL ON $DB.* TO 'canteen'@'localhost'; GRANT ALL ON $DB.* TO 'canteen'@'127.0.0.1';"
+        # Loaded as the site's own account (as it connects), so that it can restore its views from a backup.
         MYSQL_PWD=canteen mysql -h 127.0.0.1 -u canteen $DB < db/schema.sql
     fi
 }
