@@ -10,18 +10,12 @@ namespace Tests
     /// <summary>Goods and suppliers through their pages, and the goods-name suggestions.</summary>
     public class BasicInfoTests
     {
-        static SiteClient Admin(string page)
-        {
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get("Module/BasicInfo/" + page);
-            return admin;
-        }
 
         [Fact]
         public void GoodsAddSearchPageEditAndDelete()
         {
             string prefix = TestData.Name("货品");
-            SiteClient admin = Admin("GoodsManage.aspx");
+            SiteClient admin = SiteClient.Admin("Module/BasicInfo/GoodsManage.aspx");
             admin.Click("btnAdd", admin.Fields("txtName", prefix + "00", "txtPinYing", "HP"));
             Assert.Contains("添加成功", admin.Text);
             admin.Click("btnAdd", admin.Fields("txtName", prefix + "00", "txtPinYing", "HP"));
@@ -52,7 +46,7 @@ namespace Tests
         public void SuppliersAddSearchEditAndDelete()
         {
             string unit = TestData.Name("单位");
-            SiteClient admin = Admin("ProvideManage.aspx");
+            SiteClient admin = SiteClient.Admin("Module/BasicInfo/ProvideManage.aspx");
             admin.Click("btnAdd", admin.Fields("txtProvideUnit", unit, "txtProvideName", "张三"));
             Assert.Contains("添加成功", admin.Text);
             admin.Click("btnAdd", admin.Fields("txtProvideUnit", unit, "txtProvideName", "张三"));

@@ -38,6 +38,14 @@ namespace Tests
             return client;
         }
 
+        /// <summary>A client signed in as admin, on the given page.</summary>
+        public static SiteClient Admin(string page)
+        {
+            SiteClient admin = SignIn("admin", "admin");
+            admin.Get(page);
+            return admin;
+        }
+
         string Read(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri;

@@ -29,12 +29,6 @@ namespace Tests
                 CaiGouID = 1, PersonID = 1, SupplyName = unit, ContactMan = person, Remarks = "" });
         }
 
-        static SiteClient Open(string page)
-        {
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get("Module/Statistics/" + page);
-            return admin;
-        }
 
         static string Label(SiteClient client, string id)
         {
@@ -51,7 +45,7 @@ namespace Tests
         [Fact]
         public void InQueryFiltersSumsAndExports()
         {
-            SiteClient page = Open("In.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/In.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix));
             Assert.Equal("19.00", Label(page, "lblZongRuKu"));
             Assert.Equal("39.00", Label(page, "lblZongMoney"));
@@ -74,7 +68,7 @@ namespace Tests
         [Fact]
         public void OutQueryFiltersSumsAndExports()
         {
-            SiteClient page = Open("Out.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/Out.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix, "ddlDepartmentID", "1", "txtStartTime", "2026-02-15", "txtEndTime", "2026-02-15"));
             Assert.Equal("6.00", Label(page, "lblZongChuKu"));
             Assert.Equal("12.00", Label(page, "lblZongMoney"));
@@ -88,7 +82,7 @@ namespace Tests
         [Fact]
         public void MonthInGroupsByMonthAndGoods()
         {
-            SiteClient page = Open("MonthIn.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/MonthIn.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix, "txtStartTime", "2026-02", "txtEndTime", "2026-02"));
             Assert.Equal("9.00", Label(page, "lblZongRuKu"));
             Assert.Equal("19.00", Label(page, "lblZongMoney"));
@@ -105,7 +99,7 @@ namespace Tests
         [Fact]
         public void MonthOutGroupsByMonthAndGoods()
         {
-            SiteClient page = Open("MonthOut.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/MonthOut.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix, "txtStartTime", "2026-01", "txtEndTime", "2026-02"));
             Assert.Equal("6.00", Label(page, "lblZongChuKu"));
             Assert.Matches("2026-02</td><td>" + prefix + "甲\\s*</td><td>6.00</td><td>12.0+</td>", page.Html);
@@ -116,7 +110,7 @@ namespace Tests
         [Fact]
         public void InAndOutStreamListsEveryRowWithItsState()
         {
-            SiteClient page = Open("InAndOut.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/InAndOut.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix + "甲"));
             Assert.Matches("2026/1/5</td><td>10.00</td><td>入库</td>[\\s\\S]*2026/2/10</td><td>5.00</td><td>入库</td>[\\s\\S]*2026/2/15</td><td>6.00</td><td>出库</td>", page.Html);
             Assert.DoesNotContain(prefix + "乙", page.Html);
@@ -127,7 +121,7 @@ namespace Tests
         [Fact]
         public void StockListsLargestFirstAndSumsItsValue()
         {
-            SiteClient page = Open("Stock.aspx");
+            SiteClient page = SiteClient.Admin("Module/Statistics/Stock.aspx");
             page.Click("Button1", page.Fields("txtGoodsName", prefix));
             Assert.Matches(prefix + "甲</td><td>15.00</td><td>6.00</td><td>9.00</td><td>23.0+</td>[\\s\\S]*" + prefix + "乙</td><td>4.00</td><td>0.00</td><td>4.00</td><td>4.0+</td>", page.Html);
             Assert.Contains("库存总金额", page.Html);

@@ -9,18 +9,12 @@ namespace Tests
     /// <summary>Roles, departments, menu modules and the dictionary, through their pages.</summary>
     public class SystemAppTests
     {
-        static SiteClient Admin(string page)
-        {
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get("Module/SystemApp/" + page);
-            return admin;
-        }
 
         [Fact]
         public void Roles()
         {
             string name = TestData.Name("职位");
-            SiteClient admin = Admin("RoleManage/Default.aspx");
+            SiteClient admin = SiteClient.Admin("Module/SystemApp/RoleManage/Default.aspx");
             admin.Click("btnInsert", admin.Fields("txtRoleName", name));
             Assert.Contains("添加职位成功", admin.Html);
             admin.Get("Module/SystemApp/RoleManage/Default.aspx");
@@ -58,7 +52,7 @@ namespace Tests
         public void Departments()
         {
             string name = TestData.Name("部门");
-            SiteClient admin = Admin("DepartmentManage/Default.aspx");
+            SiteClient admin = SiteClient.Admin("Module/SystemApp/DepartmentManage/Default.aspx");
             admin.Click("btnInsert", admin.Fields("txtDepartMentName", name));
             Assert.Contains("添加部门成功", admin.Html);
             admin.Get("Module/SystemApp/DepartmentManage/Default.aspx");
@@ -83,7 +77,7 @@ namespace Tests
         public void ModulesAddEditAndDeleteWithChildren()
         {
             string code = TestData.Name("T");
-            SiteClient admin = Admin("ModuleManage/Default.aspx?ParentID=2");
+            SiteClient admin = SiteClient.Admin("Module/SystemApp/ModuleManage/Default.aspx?ParentID=2");
             Assert.Contains("S002M001", admin.Html);
             Assert.DoesNotContain("S001M001", admin.Html);
             admin.Click("btnAdd", admin.Fields("txtFunName", "测试页", "txtFunCode", code, "txtUrl", "Module/PersonPanel/Test.aspx"));
@@ -116,7 +110,7 @@ namespace Tests
         public void Dictionary()
         {
             string kind = TestData.Name("类别");
-            SiteClient admin = Admin("Dictionary/Default.aspx");
+            SiteClient admin = SiteClient.Admin("Module/SystemApp/Dictionary/Default.aspx");
             admin.Click("btnInsert", admin.Fields("txtTypeName", kind, "txtValueName", "值一"));
             Assert.Contains("添加成功", admin.Html);
             admin.Get("Module/SystemApp/Dictionary/Default.aspx");
