@@ -9,19 +9,14 @@ namespace Tests
     /// <summary>The site shell: sign in, the menu, the welcome page, sign out, wrong.aspx.</summary>
     public class ShellTests
     {
-        static SiteClient TrySignIn(string userId, string password)
-        {
-            return SiteClient.SignIn(userId, password);
-        }
-
         [Fact]
         public void SignInRefusesUnknownNameWrongPasswordAndLockedUser()
         {
-            Assert.Contains("用户名不存在", TrySignIn(TestData.Name("nobody"), "x").Text);
+            Assert.Contains("用户名不存在", SiteClient.SignIn(TestData.Name("nobody"), "x").Text);
             Users user = TestData.User();
-            Assert.Contains("密码错误", TrySignIn(user.UserID, "wrong").Text);
+            Assert.Contains("密码错误", SiteClient.SignIn(user.UserID, "wrong").Text);
             Users locked = TestData.User(true);
-            SiteClient client = TrySignIn(locked.UserID, "pw");
+            SiteClient client = SiteClient.SignIn(locked.UserID, "pw");
             Assert.Contains("用户已被管理员锁定", client.Text);
             Assert.Null(client.Cookie(".CANTEENAUTH"));
         }
@@ -30,7 +25,7 @@ namespace Tests
         public void SignInSetsCookieWritesLogAndOpensFrameset()
         {
             Users user = TestData.User();
-            SiteClient client = TrySignIn(user.UserID, "pw");
+            SiteClient client = SiteClient.SignIn(user.UserID, "pw");
             Assert.EndsWith("/Default.aspx", client.Url.AbsolutePath);
             Assert.Contains("left.aspx", client.Html);
             Assert.Contains("right.aspx", client.Html);
@@ -66,8 +61,8 @@ namespace Tests
         public void WelcomePageShowsTheSignedInUser()
         {
             Users user = TestData.User();
+            SiteClient.SignIn(user.UserID, "pw");
             SiteClient client = SiteClient.SignIn(user.UserID, "pw");
-            client = SiteClient.SignIn(user.UserID, "pw");
             string text = client.Get("right.aspx");
             Assert.Contains("lblUserID\" style=\"color:Red\">" + user.UserID + "<", text);
             Assert.Contains(user.RealName, text);
