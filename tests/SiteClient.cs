@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -46,10 +47,15 @@ namespace Tests
             return admin;
         }
 
+        /// <summary>Reads an answer as a browser (or Excel) does: in the charset its header names, else its meta tag's
+        /// (an XML file's declaration), else windows-1252.</summary>
         string Read(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri;
-            Html = response.Content.ReadAsStringAsync().Result;
+            byte[] body = response.Content.ReadAsByteArrayAsync().Result;
+            string charset = response.Content.Headers.ContentType == null ? null : response.Content.Headers.ContentType.CharSet;
+            Match meta = Regex.Match(Encoding.ASCII.GetString(body, 0, Math.Min(body.Length, 1024)), "(?:<meta[^>]*charset=|<\\?xml[^>]*encoding=)\"?([\\w-]+)", RegexOptions.IgnoreCase);
+            Html = Encoding.GetEncoding(charset ?? (meta.Success ? meta.Groups[1].Value : "windows-1252")).GetString(body);
             return Html;
         }
 

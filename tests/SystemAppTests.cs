@@ -1,4 +1,5 @@
 using System.Data;
+using System.Text.RegularExpressions;
 using Library.BLL;
 using Library.Common;
 using Library.Model;
@@ -26,6 +27,8 @@ namespace Tests
             member.RoleID = role.RoleID;
             UsersBus.Update(member);
             admin.Get("Module/SystemApp/RoleManage/Default.aspx");
+            // In a browser, a search that validates is stopped by the empty add form.
+            Assert.DoesNotContain("WebForm_DoPostback", Regex.Match(admin.Html, "<input[^>]*btnSelect[^>]*>").Value);
             admin.Click("btnSelect", admin.Fields("txtRoleNameQuery", name));
             Assert.Matches(name + "\\s*</td><td>[^<]*</td><td>[^<]*</td><td>\\s*1\\s*</td>", admin.Html);
             Assert.DoesNotContain("管理员", admin.Html);

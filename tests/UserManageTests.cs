@@ -114,6 +114,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DeleteAndLockWithoutTheirCodesAlertAndChangeNothing()
+        {
+            Users user = TestData.User();
+            SiteClient client = SiteClient.SignIn(TestData.User(false, "S001", "S001M001").UserID, "pw");
+            foreach (string page in new[] { "Delete.aspx", "Change.aspx" })
+            {
+                client.Get(Page + page + "?TypeID=False&UserID=" + user.UserID);
+                Assert.Contains("<script>alert('你没有权限操作');history.back(-1);</script>", client.Html);
+                client.Get(Page + page);
+                Assert.Contains("alert('非法参数!')", client.Html);
+            }
+            Users after = UsersBus.GetObject(user.UserID);
+            Assert.NotNull(after);
+            Assert.False(after.IsLocked);
+        }
+
+        [Fact]
         public void SetAUsersPermissions()
         {
             Users user = TestData.User(false, "S002M001");

@@ -58,7 +58,7 @@
     <fieldset class="query-box">
     职位名称：
     <asp:TextBox ID="txtRoleNameQuery" runat="server"></asp:TextBox>
-                &nbsp;<asp:Button ID="btnSelect" runat="server" Text="查询" CssClass="button_bak" 
+                &nbsp;<asp:Button ID="btnSelect" runat="server" Text="查询" CssClass="button_bak" CausesValidation="False"
             onclick="btnSelect_Click" /></fieldset></div>
     </cc1:TabOptionItem>
     </cc1:TabOptionWebControls>
