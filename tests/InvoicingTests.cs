@@ -39,8 +39,7 @@ namespace Tests
         {
             string unit = TestData.Name("单位"), name = TestData.Name("青椒");
             new ProviderBus().Add(new Provider { ProvideUnit = unit, ProvideName = "张三" });
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "GoodsIn.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "GoodsIn.aspx");
             admin.Click("btnAdd", admin.Fields("txtGoodsName", name, "txtNumber", "10", "txtPrice", "2"));
             Assert.Contains("请选择供货单位", admin.Html);
             Assert.Null(DbHelper.Scalar("SELECT 1 FROM v_GoodsIn WHERE GoodsName=@p0", name));
@@ -62,9 +61,7 @@ namespace Tests
             int goodsId = Stocked(12, 2);
             int inId = Convert.ToInt32(DbHelper.Scalar("SELECT InID FROM GoodsIn WHERE GoodsID=@p0", goodsId));
             new GoodsOutBus().Add(new GoodsOut { GoodsID = goodsId, Number = 10, OutPrice = 2, AddTime = DateTime.Today, GoodsUnit = "斤", Remarks = "" });
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-
-            admin.Get(Page + "GoodsInEdit.aspx?InID=" + inId);
+            SiteClient admin = SiteClient.Admin(Page + "GoodsInEdit.aspx?InID=" + inId);
             admin.Click("btnUpdate", admin.Fields("txtNumber", "5"));
             Assert.Contains("对应价格的库存不足", admin.Html);
             Assert.Equal(12m, new GoodsInBus().GetModel(inId).Number);
@@ -88,8 +85,7 @@ namespace Tests
         {
             int goodsId = Stocked(5, 1, 5, 2);
             string name = new GoodsBus().GetModel(goodsId).GoodsName;
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "GoodOut.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "GoodOut.aspx");
             admin.Click("btnAdd", admin.Fields("txtGoodsName", name, "txtNumber", "7", "txtRemarks", "早餐"));
             Assert.Equal(new[] { "5@1", "2@2" }, Outs(goodsId));
             Assert.Contains("早餐", DbHelper.Scalar("SELECT Remarks FROM GoodsOut WHERE GoodsID=@p0", goodsId).ToString());
@@ -109,8 +105,7 @@ namespace Tests
             int goodsId = Stocked(5, 1, 5, 2);
             GoodsOut issued = new GoodsOut { GoodsID = goodsId, Number = 4, OutPrice = 1, AddTime = DateTime.Today, GoodsUnit = "斤", DepartmentID = 1, LingYongID = 1, PersonID = 1, Remarks = "" };
             int outId = new GoodsOutBus().Add(issued);
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "GoodOutEdit.aspx?OutID=" + outId);
+            SiteClient admin = SiteClient.Admin(Page + "GoodOutEdit.aspx?OutID=" + outId);
             admin.Click("btnUpdate", admin.Fields("txtNumber", "8"));
             Assert.Contains("修改成功", admin.Html);
             Assert.Equal(new[] { "5@1", "3@2" }, Outs(goodsId));

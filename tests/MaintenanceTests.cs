@@ -31,8 +31,7 @@ namespace Tests
         {
             Users user = TestData.User();
             SiteClient.SignIn(user.UserID, "pw");
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "SystemLogs.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "SystemLogs.aspx");
             Assert.Matches("帐号： admin,登录成功[\\s\\S]*帐号： " + user.UserID + ",登录成功", admin.Html);
             admin.Click("BtnSelect", admin.Fields("txtName", user.UserID));
             Assert.Contains("总数据1条", admin.Text);
@@ -47,8 +46,7 @@ namespace Tests
         public void SettingsShowWebConfigAndASaveMovesTheExports()
         {
             string folder = Path.Combine(Path.GetTempPath(), TestData.Name("excel")) + "/";
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "SystemConfig.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "SystemConfig.aspx");
             Assert.Contains("value=\"~/Excel/Out/\"", admin.Html);
             Assert.Contains("value=\"~/Excel/Template/\"", admin.Html);
             try

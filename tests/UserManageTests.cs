@@ -49,8 +49,7 @@ namespace Tests
             Department dep = new Department { DepName = TestData.Name("部门") };
             b.DepID = DepartmentBus.Insert(dep);
             UsersBus.Update(b);
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "Default.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "Default.aspx");
             admin.Click("BnSelect", admin.Fields("txtUName", a.UserID));
             Assert.Contains(a.UserID, admin.Html);
             Assert.DoesNotContain(b.UserID, admin.Html);
@@ -67,8 +66,7 @@ namespace Tests
         {
             Roles role = TestData.Role("S002M001", "S003M001");
             string id = TestData.Name("new");
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "Default.aspx");
+            SiteClient admin = SiteClient.Admin(Page + "Default.aspx");
             Assert.Contains("Page_Validators", admin.Html);
             Assert.Contains("RequiredFieldValidator1", admin.Html);
             admin.Click("btnAdd", admin.Fields("txtUserName", id, "txtRealName", "新用户", "txtPassword", "p1", "ddlDepartment", "1", "ddlRole", role.RoleID.ToString()));
@@ -86,8 +84,7 @@ namespace Tests
         {
             Roles role = TestData.Role("S002M002");
             Users user = TestData.User(false, "S002M001");
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "UserView.aspx?UserID=" + user.UserID);
+            SiteClient admin = SiteClient.Admin(Page + "UserView.aspx?UserID=" + user.UserID);
             Assert.Contains(user.RealName, admin.Html);
             Assert.Contains("一般用户", admin.Html);
 
@@ -134,8 +131,7 @@ namespace Tests
         public void SetAUsersPermissions()
         {
             Users user = TestData.User(false, "S002M001");
-            SiteClient admin = SiteClient.SignIn("admin", "admin");
-            admin.Get(Page + "SetEmployeePermission.aspx?UserID=" + user.UserID);
+            SiteClient admin = SiteClient.Admin(Page + "SetEmployeePermission.aspx?UserID=" + user.UserID);
             Assert.Contains("lineage=\"S002.S002M001\" onclick=\"onSelectChanged(this);\" checked=\"checked\"", admin.Html);
             admin.Click("btnSave", admin.Fields("hdSelectValues", "S003,2|S003M002,1|"));
             Assert.Contains("员工权限设置成功", admin.Html);
