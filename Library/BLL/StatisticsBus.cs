@@ -15,17 +15,22 @@ namespace Library.BLL
     {
         const string NoSupplier = "请选择供货单位", NoPerson = "请选择供货人";
 
-        static Filter Filter(GoodsIn model, string goodsName, string startTime, string endTime)
+        /// <summary>The goods name, and the date range when both ends are given.</summary>
+        internal static Filter DatedFilter(string goodsName, string startTime, string endTime)
         {
             bool dates = startTime != "" && endTime != "";
-            return new Filter()
-                .Add(goodsName != "", "GoodsName LIKE CONCAT('%', @v, '%')", goodsName)
+            return GoodsBus.NameFilter(goodsName)
+                .Add(dates, "AddTime>=@v", dates ? Convert.ToDateTime(startTime) : DateTime.MinValue)
+                .Add(dates, "AddTime<@v", dates ? Convert.ToDateTime(endTime) : DateTime.MinValue);
+        }
+
+        static Filter Filter(GoodsIn model, string goodsName, string startTime, string endTime)
+        {
+            return DatedFilter(goodsName, startTime, endTime)
                 .Add(!string.IsNullOrEmpty(model.SupplyName) && model.SupplyName != NoSupplier, "SupplyName=@v", model.SupplyName)
                 .Add(!string.IsNullOrEmpty(model.ContactMan) && model.ContactMan != NoPerson, "ContactMan=@v", model.ContactMan)
                 .Add(model.CaiGouID != 0, "CaiGouID=@v", model.CaiGouID)
-                .Add(model.PersonID != 0, "PersonID=@v", model.PersonID)
-                .Add(dates, "AddTime>=@v", dates ? Convert.ToDateTime(startTime) : DateTime.MinValue)
-                .Add(dates, "AddTime<@v", dates ? Convert.ToDateTime(endTime) : DateTime.MinValue);
+                .Add(model.PersonID != 0, "PersonID=@v", model.PersonID);
         }
 
         /// <summary>A page of the goods-in rows the filters keep, newest first.</summary>
@@ -51,8 +56,7 @@ namespace Library.BLL
         internal static Filter MonthFilter(string goodsName, string startMonth, string endMonth)
         {
             bool months = startMonth != "" && endMonth != "";
-            return new Filter()
-                .Add(goodsName != "", "GoodsName LIKE CONCAT('%', @v, '%')", goodsName)
+            return GoodsBus.NameFilter(goodsName)
                 .Add(months, "DATE_FORMAT(AddTime, '%Y-%m')>=@v", startMonth)
                 .Add(months, "DATE_FORMAT(AddTime, '%Y-%m')<=@v", endMonth);
         }
@@ -109,14 +113,10 @@ namespace Library.BLL
     {
         static Filter Filter(GoodsOut model, string goodsName, string startTime, string endTime)
         {
-            bool dates = startTime != "" && endTime != "";
-            return new Filter()
-                .Add(goodsName != "", "GoodsName LIKE CONCAT('%', @v, '%')", goodsName)
+            return GoodsInBus.DatedFilter(goodsName, startTime, endTime)
                 .Add(model.DepartmentID != 0, "DepartmentID=@v", model.DepartmentID)
                 .Add(model.LingYongID != 0, "LingYongID=@v", model.LingYongID)
-                .Add(model.PersonID != 0, "PersonID=@v", model.PersonID)
-                .Add(dates, "AddTime>=@v", dates ? Convert.ToDateTime(startTime) : DateTime.MinValue)
-                .Add(dates, "AddTime<@v", dates ? Convert.ToDateTime(endTime) : DateTime.MinValue);
+                .Add(model.PersonID != 0, "PersonID=@v", model.PersonID);
         }
 
         /// <summary>A page of the goods-out rows the filters keep, newest first.</summary>
@@ -158,7 +158,7 @@ namespace Library.BLL
 
     public partial class GoodsBus
     {
-        static Filter NameFilter(string goodsName)
+        internal static Filter NameFilter(string goodsName)
         {
             return new Filter().Add(!string.IsNullOrEmpty(goodsName), "GoodsName LIKE CONCAT('%', @v, '%')", goodsName);
         }
