@@ -34,10 +34,10 @@ namespace Library
             return hash;
         }
 
-        /// <summary>UPDATE table SET fields WHERE where, with the page's clauses as they are given.</summary>
-        public static int UpdateTableFields(string table, string fields, string where)
+        /// <summary>UPDATE table SET fields WHERE where, with the page's clauses as they are given and their @p0, @p1, ... from args.</summary>
+        public static int UpdateTableFields(string table, string fields, string where, params object[] args)
         {
-            return DbHelper.Execute("UPDATE " + table + " SET " + fields + " WHERE " + where);
+            return DbHelper.Execute("UPDATE " + table + " SET " + fields + " WHERE " + where, args);
         }
     }
 

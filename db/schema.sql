@@ -132,8 +132,9 @@ CREATE VIEW v_Stock AS
 
 INSERT INTO sys_Department (DepID, DepName, ParentID) VALUES (1, '食堂', 0);
 INSERT INTO sys_Roles (RoleID, RoleName, Description, CreatedTime, UpdateTime) VALUES (1, '管理员', '', NOW(), NOW());
+-- admin's password is admin, kept as UsersBus.HashPassword keeps it (salt:hash).
 INSERT INTO sys_Users (UserID, RealName, Password, DepID, RoleID, IsLocked, IsSuper, LastLoginTime, LoginTimes)
-  VALUES ('admin', '管理员', 'admin', 1, 1, 0, 1, NOW(), 0);
+  VALUES ('admin', '管理员', 'dcHEezaWaUY=:fEKCBU2Bt6CKR4u48mjyu36GeFk=', 1, 1, 0, 1, NOW(), 0);
 INSERT INTO sys_DropDownFiled (DropFiled_Name, DropFiled_Value) VALUES
 ('货物单位', '斤'), ('货物单位', '公斤'), ('货物单位', '箱'), ('货物单位', '袋'), ('货物单位', '瓶'), ('货物单位', '个');
 

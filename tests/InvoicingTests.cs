@@ -66,6 +66,15 @@ namespace Tests
             Assert.Contains("对应价格的库存不足", admin.Html);
             Assert.Equal(12m, new GoodsInBus().GetModel(inId).Number);
             admin.Get(Page + "GoodsInEdit.aspx?InID=" + inId);
+            admin.Click("btnUpdate", admin.Fields("txtNumber", "10"));
+            Assert.Contains("修改成功", admin.Html);
+            Assert.Equal(10m, new GoodsInBus().GetModel(inId).Number);
+            new GoodsInBus().Add(new GoodsIn { GoodsID = goodsId, GoodsUnit = "斤", Number = 20, InPrice = 3, AddTime = DateTime.Today, CaiGouID = 1, PersonID = 1, SupplyName = "单位", ContactMan = "人", Remarks = "" });
+            admin.Get(Page + "GoodsInEdit.aspx?InID=" + inId);
+            admin.Click("btnUpdate", admin.Fields("txtNumber", "9", "txtPrice", "3"));
+            Assert.Contains("对应价格的库存不足", admin.Html);
+            Assert.Equal(2m, new GoodsInBus().GetModel(inId).InPrice);
+            admin.Get(Page + "GoodsInEdit.aspx?InID=" + inId);
             admin.Click("btnUpdate", admin.Fields("txtNumber", "20", "txtRemarks", "改"));
             Assert.Contains("修改成功", admin.Html);
             Assert.Equal(20m, new GoodsInBus().GetModel(inId).Number);

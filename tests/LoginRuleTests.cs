@@ -16,6 +16,16 @@ namespace Tests
             Assert.Equal((int)TipInformation.UserNameNotExist, UsersBus.UserLogin(TestData.Name("nobody"), "pw"));
             Assert.Equal((int)TipInformation.PasswordError, UsersBus.UserLogin(user.UserID, "PW"));
             Assert.Equal((int)TipInformation.LoginSuccess, UsersBus.UserLogin(user.UserID, "pw"));
+            Assert.Equal((int)TipInformation.PasswordError, UsersBus.UserLogin(user.UserID, user.Password));
+        }
+
+        [Fact]
+        public void ARowKeptBeforeHashingStillSignsIn()
+        {
+            Users old = new Users { UserID = TestData.Name("u"), RealName = "", Password = "pw", LastLoginTime = DateTime.Now };
+            UsersBus.Insert(old);
+            Assert.Equal((int)TipInformation.PasswordError, UsersBus.UserLogin(old.UserID, "PW"));
+            Assert.Equal((int)TipInformation.LoginSuccess, UsersBus.UserLogin(old.UserID, "pw"));
         }
 
         [Fact]

@@ -29,12 +29,16 @@ namespace Tests
         [Fact]
         public void LogsListNewestFirstAndSearchByUserAndDates()
         {
+            for (int i = 0; i < 10; i++)
+                LogBus.Insert(new Log { UserID = "admin", Description = "翻页", IP = "", LonginTime = DateTime.Now, Page = "" });
             Users user = TestData.User();
             SiteClient.SignIn(user.UserID, "pw");
             SiteClient admin = SiteClient.Admin(Page + "SystemLogs.aspx");
             Assert.Matches("帐号： admin,登录成功[\\s\\S]*帐号： " + user.UserID + ",登录成功", admin.Html);
+            admin.PostBackLink("下一页");
             admin.Click("BtnSelect", admin.Fields("txtName", user.UserID));
             Assert.Contains("总数据1条", admin.Text);
+            Assert.Contains("帐号： " + user.UserID + ",登录成功", admin.Html);
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             admin.Click("BtnSelect", admin.Fields("txtStartTime", today, "txtEndTime", today));
             Assert.Contains("总数据1条", admin.Text);
@@ -68,18 +72,26 @@ namespace Tests
         [Fact]
         public void BackupAndRestoreGiveBackTheSameRows()
         {
-            string folder = Path.Combine(Path.GetTempPath(), TestData.Name("backup"));
+            string outside = Path.Combine(Path.GetTempPath(), TestData.Name("backup"));
             string before = TestData.Name("备份前"), after = TestData.Name("备份后");
             new GoodsBus().Add(new Goods { GoodsName = before, GoodsSpell = "" });
             SiteClient admin = SiteClient.SignIn("admin", "admin");
             string users = Convert.ToString(DbHelper.Scalar("SELECT GROUP_CONCAT(UserID, Password, LoginTimes ORDER BY ID) FROM sys_Users"));
             admin.Get(Page + "SystemBackup.aspx");
+            string folder = Path.Combine(admin.FormFields()[admin.Name("txtbeifeng")], TestData.Name("backup"));
+            admin.Click("btnBeiFeng", admin.Fields("txtbeifeng", outside));
+            Assert.Contains("路径必须在备份目录", admin.Html);
+            Assert.False(Directory.Exists(outside));
             admin.Click("btnBeiFeng", admin.Fields("txtbeifeng", folder));
             string file = Regex.Match(admin.Html, "备份成功,备份文件保存在([^<]*)<").Groups[1].Value;
             Assert.StartsWith(folder, file);
             Assert.True(File.Exists(file));
 
             new GoodsBus().Add(new Goods { GoodsName = after, GoodsSpell = "" });
+            File.Copy(file, outside + ".sql");
+            admin.Click("btnHuanYuan", admin.Fields("txthuanyuan", outside + ".sql"));
+            Assert.Contains("路径必须在备份目录", admin.Html);
+            Assert.True(new GoodsBus().Exists(after));
             admin.Click("btnHuanYuan", admin.Fields("txthuanyuan", file));
             Assert.Contains("数据库还原成功", admin.Html);
             Assert.True(new GoodsBus().Exists(before));

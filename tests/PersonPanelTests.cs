@@ -16,11 +16,12 @@ namespace Tests
             Assert.Contains("CompareValidator2.controltocompare = \"ctl00_ContentPlaceHolder1_txtNewPwd\"", client.Html);
             client.Click("btnUpdate", client.Fields("txtOldPwd", "bad", "txtNewPwd", "new1", "txtAgainPwd", "new1"));
             Assert.Contains("原始密码有误", client.Html);
-            Assert.Equal("pw", UsersBus.GetObject(user.UserID).Password);
+            Assert.Equal(user.Password, UsersBus.GetObject(user.UserID).Password);
 
             client.Get("Module/PersonPanel/UpdatePwd.aspx");
             client.Click("btnUpdate", client.Fields("txtOldPwd", "pw", "txtNewPwd", "new1", "txtAgainPwd", "new1"));
             Assert.Contains("密码修改成功", client.Html);
+            Assert.NotEqual("new1", UsersBus.GetObject(user.UserID).Password);
             Assert.Contains("right.aspx", SiteClient.SignIn(user.UserID, "new1").Html);
         }
 

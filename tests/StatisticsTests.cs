@@ -56,6 +56,8 @@ namespace Tests
             Assert.Equal("4.00", Label(page, "lblZongRuKu"));
             Assert.Contains(prefix + "乙", page.Html);
             Assert.DoesNotContain(prefix + "甲", page.Html);
+            page.Click("Button1", page.Fields("txtStartTime", "2026-02-30"));
+            Assert.Equal("14.00", Label(page, "lblZongRuKu"));
 
             page.Get("Module/Statistics/In.aspx");
             page.Click("Button2", page.Fields("txtGoodsName", prefix + "甲"));

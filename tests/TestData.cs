@@ -17,7 +17,7 @@ namespace Tests
         /// <summary>A user of department 1 and role 1, password "pw", holding the given function codes with range 2.</summary>
         public static Users User(bool locked = false, params string[] codes)
         {
-            Users user = new Users { UserID = Name("u"), RealName = Name("姓名"), Password = "pw", DepID = 1, RoleID = 1, IsLocked = locked, LastLoginTime = DateTime.Now };
+            Users user = new Users { UserID = Name("u"), RealName = Name("姓名"), Password = UsersBus.HashPassword("pw"), DepID = 1, RoleID = 1, IsLocked = locked, LastLoginTime = DateTime.Now };
             user.ID = UsersBus.Insert(user);
             foreach (string code in codes)
                 UserPrivilegeBus.Insert(new UserPrivilege { UserID = user.UserID, FunctionCode = code, Range = 2 });

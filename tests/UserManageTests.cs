@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Library.BLL;
 using Library.Common;
 using Library.Model;
@@ -72,6 +73,8 @@ namespace Tests
             admin.Click("btnAdd", admin.Fields("txtUserName", id, "txtRealName", "新用户", "txtPassword", "p1", "ddlDepartment", "1", "ddlRole", role.RoleID.ToString()));
             Assert.Contains("添加用户成功", admin.Html);
             Assert.Equal(new[] { "S002M001,1", "S003M001,1" }, Privileges(id));
+            Assert.NotEqual("p1", UsersBus.GetObject(id).Password);
+            Assert.Contains("right.aspx", SiteClient.SignIn(id, "p1").Html);
 
             admin.Get(Page + "Default.aspx");
             admin.Click("btnAdd", admin.Fields("txtUserName", id, "txtRealName", "又一个", "txtPassword", "p1", "ddlDepartment", "1", "ddlRole", role.RoleID.ToString()));
@@ -93,11 +96,19 @@ namespace Tests
             Assert.Contains("成功", admin.Html);
             Users edited = UsersBus.GetObject(user.UserID);
             Assert.Equal("改名", edited.RealName);
-            Assert.Equal("pw", edited.Password);
+            Assert.Equal(user.Password, edited.Password);
             Assert.Equal(new[] { "S002M002,1" }, Privileges(user.UserID));
             admin.Get(Page + "UserEdit.aspx?UserID=" + user.UserID);
             admin.Click("btnUpdate", admin.Fields("txtPassword", "pw2", "CheckBox1", "on"));
-            Assert.Equal("pw2", UsersBus.GetObject(user.UserID).Password);
+            Assert.NotEqual("pw2", UsersBus.GetObject(user.UserID).Password);
+            Assert.True(UsersBus.CheckPassword(UsersBus.GetObject(user.UserID).Password, "pw2"));
+            foreach (string[] list in new[] { new[] { "ddlDepartment", "请选择部门" }, new[] { "ddlRole", "请选择职位" } })
+            {
+                admin.Get(Page + "UserEdit.aspx?UserID=" + user.UserID);
+                admin.Click("btnUpdate", admin.Fields(list[0], Regex.Match(admin.Html, "<option[^>]*value=\"([^\"]*)\">" + list[1] + "<").Groups[1].Value));
+                Assert.Contains("alert('" + list[1] + "')", admin.Html);
+            }
+            Assert.Equal(role.RoleID, UsersBus.GetObject(user.UserID).RoleID);
 
             admin.Get(Page + "Change.aspx?UserID=" + user.UserID + "&TypeID=False");
             Assert.True(UsersBus.GetObject(user.UserID).IsLocked);
@@ -135,6 +146,11 @@ namespace Tests
             Assert.Contains("lineage=\"S002.S002M001\" onclick=\"onSelectChanged(this);\" checked=\"checked\"", admin.Html);
             admin.Click("btnSave", admin.Fields("hdSelectValues", "S003,2|S003M002,1|"));
             Assert.Contains("员工权限设置成功", admin.Html);
+            Assert.Equal(new[] { "S003,2", "S003M002,1" }, Privileges(user.UserID));
+            SiteClient clerk = SiteClient.SignIn(TestData.User(false, "S001", "S001M001").UserID, "pw");
+            clerk.Get(Page + "SetEmployeePermission.aspx?UserID=" + user.UserID);
+            clerk.Click("btnSave", clerk.Fields("hdSelectValues", "S001,2|"));
+            Assert.Contains("alert('您没有权限操作!')", clerk.Html);
             Assert.Equal(new[] { "S003,2", "S003M002,1" }, Privileges(user.UserID));
             string menu = SiteClient.SignIn(user.UserID, "pw").Get("left.aspx");
             Assert.Contains("Module/Statistics/Out.aspx", menu);

@@ -78,9 +78,6 @@ public partial class Module_Statistics_In : System.Web.UI.Page
 
         #region 公共统计量计算
         string str = "  info.outintype=0 ";
-        // The clause ends in a bare "like". GetProductList2 receives the goods name separately and
-        // must append the pattern, so this fragment has to stay last in its clause order.
-        str = str + " and in1.ProductName like ";
 
         #endregion
         #region 公共统计量赋值
@@ -124,6 +121,9 @@ public partial class Module_Statistics_In : System.Web.UI.Page
 
         }
         #endregion
+        // The clause ends in a bare "like". GetProductList2 receives the goods name separately and
+        // must append the pattern, so this fragment has to stay last in its clause order.
+        str = str + " and in1.ProductName like ";
 
         DataSet data = Bind.GetProductList2(str, txtGoodsName.Text.Trim());
 

@@ -36,8 +36,8 @@ public partial class  Module_SystemApp_UserManage_Default: PageBase {
                 int DepID = Int32.Parse(Request.QueryString["DepartmentID"]);
                 if (DepID > 0)
                     dpentity = DepartmentBus.GetObject(DepID);
-                BandData();
             }
+            BandData();
         }
         else
         {
@@ -153,7 +153,7 @@ public partial class  Module_SystemApp_UserManage_Default: PageBase {
             entList =  UserBus.GetInfoByLikeWhere(parm, "RealName");
         }
 
-        if (gpname > 0 && (txtUName.Text != "" || txtURealName.Text != "")){
+        if (txtUName.Text != "" || txtURealName.Text != ""){
             List<Users> findList = new List<Users>();
             foreach (Users ent in entList)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Security.Cryptography;
 using Library.Common;
 using Library.Model;
 using Library.Util;
@@ -17,7 +18,7 @@ namespace Library.BLL
             Users user = GetObject(userId);
             if (user == null)
                 return (int)TipInformation.UserNameNotExist;
-            if (user.Password != password)
+            if (!CheckPassword(user.Password, password))
                 return (int)TipInformation.PasswordError;
             if (user.IsLocked)
                 return (int)TipInformation.UserNameClose;
@@ -120,6 +121,31 @@ namespace Library.BLL
             return DbHelper.Update("sys_Users", "UserID", model);
         }
 
+        /// <summary>The form sys_Users.Password keeps a password in: a random salt and its PBKDF2 hash, both in base64, as salt:hash.</summary>
+        public static string HashPassword(string password)
+        {
+            byte[] salt = new byte[8];
+            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                random.GetBytes(salt);
+            return Convert.ToBase64String(salt) + ":" + Hash(password, salt);
+        }
+
+        /// <summary>Whether the password is the kept one; a row kept before passwords were hashed holds it as it was typed.</summary>
+        public static bool CheckPassword(string stored, string password)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2 || parts[0].Length != 12 || parts[1].Length != 28)
+                return stored == password;
+            return parts[1] == Hash(password, Convert.FromBase64String(parts[0]));
+        }
+
+        static string Hash(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000))
+                return Convert.ToBase64String(pbkdf2.GetBytes(20));
+        }
+
+        /// <summary>Stores a password already in its kept form (HashPassword's answer).</summary>
         public static int UpdatePwd(string userId, string password)
         {
             return DbHelper.Execute("UPDATE sys_Users SET Password=@p0 WHERE UserID=@p1", password, userId);

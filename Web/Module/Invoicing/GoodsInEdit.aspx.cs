@@ -171,9 +171,9 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
                 if (GiModel != null)
                 {
                     //判断库存够不够
-                    decimal KuCun=GoodsInBusd.GetShengYuKuCunByPrice(Gi.GoodsID, Gi.InPrice);
+                    decimal KuCun=GoodsInBusd.GetShengYuKuCunByPrice(GiModel.GoodsID, GiModel.InPrice);
                     // A quantity equal to or above the stored one is saved without a stock check;
-                    // only a reduction must be covered by the stock left at this goods and price.
+                    // only a reduction must be covered by the stock left at the stored goods and price.
                     if (Gi.Number >= GiModel.Number)
                     {
 
@@ -197,7 +197,7 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
 
 
                         //判断对应价格的库存够不够
-                        if (KuCun > Gi.Number)
+                        if (KuCun >= GiModel.Number - Gi.Number)
                         {
                             //修改
                             GoodsInBusd.Update(Gi);

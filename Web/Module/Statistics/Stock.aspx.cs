@@ -68,7 +68,7 @@ public partial class Module_Statistics_Stock : CheckPage
     protected void gvList_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         // Adds column 6 for every data row; a null there would make Convert.ToDecimal return zero.
-        if (e.Row.RowType == DataControlRowType.DataRow || e.Row.RowType == DataControlRowType.EmptyDataRow)
+        if (e.Row.RowType == DataControlRowType.DataRow)
         {          
             DataRowView row = (DataRowView)e.Row.DataItem;
             sum1 += Convert.ToDecimal(row[6]);

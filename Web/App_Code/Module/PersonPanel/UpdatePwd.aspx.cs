@@ -30,11 +30,11 @@ public class Module_PersonPanel_UpdatePwd : CheckPage, System.Web.SessionState.I
     }
     
     protected void btnUpdate_Click(object sender, System.EventArgs e) {
-        if ((Library.BLL.UsersBus.GetUserData.Password.Trim() != this.txtOldPwd.Text.Trim())) {
+        if (!Library.BLL.UsersBus.CheckPassword(Library.BLL.UsersBus.GetUserData.Password.Trim(), this.txtOldPwd.Text.Trim())) {
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "user", "<script>alert(\'原始密码有误，修改失败！\');window.location=\'UpdatePwd.aspx\';</script>");
             return;
         }
-        int count = Library.BLL.UsersBus.UpdatePwd(this.User.Identity.Name, this.txtAgainPwd.Text.Trim());
+        int count = Library.BLL.UsersBus.UpdatePwd(this.User.Identity.Name, Library.BLL.UsersBus.HashPassword(this.txtAgainPwd.Text.Trim()));
         Utility.CacheHelper.Remove(string.Format("{0}-UserInfo-{1}", "wt", this.User.Identity.Name));
         if ((count > 0)) {
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "user", "<script>alert(\'密码修改成功！\');window.location=\'UpdatePwd.aspx\';</script>");

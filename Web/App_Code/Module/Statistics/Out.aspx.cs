@@ -80,7 +80,7 @@ public partial class Module_Statistics_Out : CheckPage
         //导出出库记录
         Library.Model.GoodsOut sModel = SeletParam();
         GoodsOutBus cb = new GoodsOutBus();
-        if (txtEndTime.Text != "" && txtStartTime.Text != "")
+        if (Dated)
         {
             // Same date handling as BindData, so the export covers the same rows as the grid.
             cb.ExportExcelChuKu(sModel, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(+1).ToString(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
@@ -109,6 +109,12 @@ public partial class Module_Statistics_Out : CheckPage
     {
         BindData();
     }
+    /// <summary>Whether both date boxes hold a date; a range with an end that is empty or not a date is not applied.</summary>
+    protected bool Dated
+    {
+        get { DateTime time; return DateTime.TryParse(txtStartTime.Text, out time) && DateTime.TryParse(txtEndTime.Text, out time); }
+    }
+
     protected void BindData()
     {
         PagerParam param = new PagerParam();
@@ -123,13 +129,12 @@ public partial class Module_Statistics_Out : CheckPage
         GoodsOutBus cb = new GoodsOutBus();
         DataSet ds;
 
-        // A date range is used only when both ends are filled; otherwise both are sent empty and
+        // A date range is used only when both ends hold a date; otherwise both are sent empty and
         // no date range is passed on.
-        if (txtEndTime.Text != "" && txtStartTime.Text != "")
+        if (Dated)
         {
             // The end date is moved one day later so records during the end day are included: an
-            // end of 2024-03-10 becomes 2024-03-11 00:00. Convert.ToDateTime throws on text that
-            // is not a date.
+            // end of 2024-03-10 becomes 2024-03-11 00:00.
             ds = cb.GetDataViewList(sModel, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(+1).ToString(), param, ref total);
         }
         else
@@ -146,7 +151,7 @@ public partial class Module_Statistics_Out : CheckPage
         //---------------------计算总出库数和总金额--------------------------------
         string[] s = {"0","0" };
 
-        if (txtEndTime.Text != "" && txtStartTime.Text != "")
+        if (Dated)
         {
             // Totals use the same filters and date range as the grid but are not limited to the
             // current page.

@@ -29,8 +29,19 @@ public class Module_SysMaintenance_SystemBackup : CheckPage
             this.txthuanyuan.Text = System.Configuration.ConfigurationSettings.AppSettings["DataHuanYuan"];
         }
     }
+    /// <summary>Whether the path lies in the backup folder (appSettings DataBeiFeng), the only place backups are written to and restored from.</summary>
+    bool InBackupFolder(string path)
+    {
+        string folder = Path.GetFullPath(System.Configuration.ConfigurationSettings.AppSettings["DataBeiFeng"]).TrimEnd('/') + "/";
+        if (path != "" && (Path.GetFullPath(path).TrimEnd('/') + "/").StartsWith(folder, StringComparison.Ordinal))
+            return true;
+        Label1.Text = "路径必须在备份目录" + folder + "之内";
+        return false;
+    }
     protected void btnBeiFeng_Click(object sender, EventArgs e)
     {
+        if (!InBackupFolder(txtbeifeng.Text.Trim()))
+            return;
         DataProtectBus dbus = new DataProtectBus();
         if (Directory.Exists(txtbeifeng.Text.Trim()))
         {
@@ -49,6 +60,8 @@ public class Module_SysMaintenance_SystemBackup : CheckPage
     }
     protected void btnHuanYuan_Click(object sender, EventArgs e)
     {
+        if (!InBackupFolder(txthuanyuan.Text.Trim()))
+            return;
         DataProtectBus dbus = new DataProtectBus();
         if (File.Exists(txthuanyuan.Text.Trim()))
         {

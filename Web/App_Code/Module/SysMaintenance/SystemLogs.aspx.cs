@@ -31,9 +31,9 @@ public partial class Module_SysMaintenance_SystemLogs : CheckPage
 
     protected void BtnSelect_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
         BindData();
         Tabs.SelectIndex = 0;
-        AspNetPager1.CurrentPageIndex = 1;
     }
     protected void BindData()
     {
@@ -43,7 +43,8 @@ public partial class Module_SysMaintenance_SystemLogs : CheckPage
         {
             where += " and UserID like '%" + txtName.Text.Trim().Replace("'", "''") + "%'";
         }
-        if (txtEndTime.Text != "" && txtStartTime.Text != "")
+        DateTime time;
+        if (DateTime.TryParse(txtStartTime.Text, out time) && DateTime.TryParse(txtEndTime.Text, out time))
         {
             string start = Convert.ToDateTime(txtStartTime.Text).ToString();
             string end = Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString();

@@ -137,7 +137,7 @@ public partial class Module_SystemApp_UserManage_Default : CheckPage
             model.IsSuper = this.ddlType.SelectedItem.Value == "1" ? 1 : 0;
             model.LastLoginTime = DateTime.Now;
             model.LoginTimes = 0;
-            model.Password = this.txtPassword.Text.Trim();
+            model.Password = UsersBus.HashPassword(this.txtPassword.Text.Trim());
             model.RealName = this.txtRealName.Text.Trim();
             model.RoleID = Convert.ToInt32(this.ddlRole.SelectedValue);
             model.UserID = this.txtUserName.Text.Trim();
@@ -207,7 +207,7 @@ public partial class Module_SystemApp_UserManage_Default : CheckPage
                     LinkButton lk = (LinkButton)(e.CommandSource);
                     if (lk.Text == "禁用")
                     {
-                        BusinessFacade.UpdateTableFields("sys_Users", "IsLocked", "IsLocked=0");
+                        BusinessFacade.UpdateTableFields("sys_Users", "IsLocked=0", "UserID=@p0", e.CommandArgument.ToString());
                         Log log = new Log();
                         log.Description = "启用员工：【" + e.CommandArgument.ToString() + "】成功!";
                         log.IP = WebHelper.GetIPAddress();
@@ -218,7 +218,7 @@ public partial class Module_SystemApp_UserManage_Default : CheckPage
                     }
                     else
                     {
-                        BusinessFacade.UpdateTableFields("sys_Users", "IsLocked", "IsLocked=1");
+                        BusinessFacade.UpdateTableFields("sys_Users", "IsLocked=1", "UserID=@p0", e.CommandArgument.ToString());
                         Log log = new Log();
                         log.Description = "禁用员工：【" + e.CommandArgument.ToString() + "】成功!";
                         log.IP = WebHelper.GetIPAddress();

@@ -73,7 +73,7 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
 
             if (this.CheckBox1.Checked)
             {
-                users.Password = this.txtPassword.Text.Trim();
+                users.Password = UsersBus.HashPassword(this.txtPassword.Text.Trim());
             }
             users.RealName = this.txtRealName.Text.Trim();
             users.RoleID = Convert.ToInt32(this.ddlRole.SelectedValue);
@@ -88,7 +88,7 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
             LogBus.Insert(log);
 
             this.initValues();//获取职位权限列表
-            UserPrivilegeBus.Delete(this.txtUserName.Text.Trim());
+            UserPrivilegeBus.Delete(users.UserID);
             if (list.Count > 0)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -154,7 +154,7 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
         int count = 0;
         this.ddlDepartment.DataSource = DepartmentBus.GetDataList(new PagerParam(), out count);
         this.ddlDepartment.DataBind();
-        this.ddlDepartment.Items.Insert(0, new ListItem("请选择部门", ""));
+        this.ddlDepartment.Items.Insert(0, new ListItem("请选择部门", "请选择部门"));
     }
     
     /// <summary>
@@ -167,6 +167,6 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
         int count = 0;
         this.ddlRole.DataSource = RoleBus.GetDataList(new PagerParam(), out count);
         this.ddlRole.DataBind();
-        this.ddlRole.Items.Insert(0, new ListItem("请选择职位", ""));
+        this.ddlRole.Items.Insert(0, new ListItem("请选择职位", "请选择职位"));
     }
 }

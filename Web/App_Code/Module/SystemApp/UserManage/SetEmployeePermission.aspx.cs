@@ -147,6 +147,11 @@ public partial class Module_SystemApp_UserManage_SetEmployeePermission :CheckPag
     }
     protected void SavePermission(object sender, EventArgs e)
     {
+        if (!Library.BLL.UsersBus.CheckPagePermission("S001M001F006"))
+        {
+            ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('您没有权限操作!');history.back(-1);</script>");
+            return;
+        }
         string[] arr = Utility.Utils.SplitString(this.hdSelectValues.Value, "|", StringSplitOptions.RemoveEmptyEntries);
        
         using (Utility.Transaction tran = new Utility.Transaction())
