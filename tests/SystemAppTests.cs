@@ -107,6 +107,8 @@ namespace Tests
             Assert.Contains("删除菜单成功", admin.Html);
             Assert.False(FunctionsBus.CheckFunctionCodeExist(code));
             Assert.False(FunctionsBus.CheckFunctionCodeExist(code + "F1"));
+            admin.Get("Module/SystemApp/ModuleManage/Default.aspx?ParentID=" + page.FunctionID);
+            Assert.Contains("btnAdd", admin.Html);
         }
 
         [Fact]

@@ -22,12 +22,13 @@ public partial class Module_SystemApp_ModuleManage_Default : CheckPage
     {
         if (!IsPostBack)
         {
-            // ParentID 0 has no parent record to look up, so the label keeps its default text.
+            // ParentID 0 has no parent record to look up, and an unknown one finds none, so the label
+            // keeps its default text.
             if (ParentID != 0)
             {
 
                 Functions funs = FunctionsBus.GetObject(ParentID);
-                lb_ParentName.Text = funs.FunctionName;
+                if (funs != null) lb_ParentName.Text = funs.FunctionName;
             }
             BindData();
         }
