@@ -2,7 +2,7 @@ using System.Collections.Specialized;
 using System.Web.Configuration;
 using System.Web;
 
-/// <summary>Helpers of the statistics pages: the "loading" note and the Excel folders.</summary>
+/// <summary>Helpers of the statistics pages: the "loading" note, the date range and the Excel folders.</summary>
 public static class WebUtility
 {
     /// <summary>
@@ -15,6 +15,13 @@ public static class WebUtility
         response.Write("<div id=\"loading\" class=\"loading\">正在查询数据，请稍候……</div>"
             + "<script type=\"text/javascript\">function remove_loading() { var note = document.getElementById('loading'); if (note) note.style.display = 'none'; }</script>");
         response.Flush();
+    }
+
+    /// <summary>Whether both ends of a date range hold a date; a range with an end that is empty or not a date is not applied.</summary>
+    public static bool Dated(string start, string end)
+    {
+        System.DateTime time;
+        return System.DateTime.TryParse(start, out time) && System.DateTime.TryParse(end, out time);
     }
 
     /// <summary>The folder the exports are written to (appSettings EXCEL_SAVE_PATH; ~ is the site).</summary>

@@ -85,12 +85,6 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         this.Page.RegisterClientScriptBlock("user", "<script>remove_loading();</script>");
     }
 
-    /// <summary>Whether both date boxes hold a date; a range with an end that is empty or not a date is not applied.</summary>
-    protected bool Dated
-    {
-        get { DateTime time; return DateTime.TryParse(txtStartTime.Text, out time) && DateTime.TryParse(txtEndTime.Text, out time); }
-    }
-
     protected void BindData()
     {
         PagerParam page = new PagerParam();
@@ -102,7 +96,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         GoodsInBus gib = new GoodsInBus();
         DataSet ds;
 
-        if (Dated)            //如果选择时间范围
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))            //如果选择时间范围
         {
             ds = gib.GetDataViewList(goodsIn, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString(), page, ref totalCount);
         }
@@ -118,7 +112,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
 
         string[] result = new string[2] { "0", "0" };
 
-        if (Dated)
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
             result = gib.ZongRuKuAndZongMoney(goodsIn, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString());
         }
@@ -135,7 +129,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         GoodsIn goodsIn = SeletParam();
         GoodsInBus gib = new GoodsInBus();
 
-        if (Dated)            //如果选择时间范围
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))            //如果选择时间范围
         {
             gib.ExportExcelRuKu(goodsIn, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
         }
@@ -191,7 +185,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         GoodsIn goodsIn = SeletParam();
         GoodsInBus gib = new GoodsInBus();
 
-        if (Dated)            //如果选择时间范围
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))            //如果选择时间范围
         {
             gib.ExportExcelRuKuBySupply(goodsIn, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
         }

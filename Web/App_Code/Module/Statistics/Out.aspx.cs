@@ -80,7 +80,7 @@ public partial class Module_Statistics_Out : CheckPage
         //导出出库记录
         Library.Model.GoodsOut sModel = SeletParam();
         GoodsOutBus cb = new GoodsOutBus();
-        if (Dated)
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
             // Same date handling as BindData, so the export covers the same rows as the grid.
             cb.ExportExcelChuKu(sModel, txtGoodsName.Text.Trim(), Convert.ToDateTime(txtStartTime.Text).ToString(), Convert.ToDateTime(txtEndTime.Text).AddDays(+1).ToString(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
@@ -109,12 +109,6 @@ public partial class Module_Statistics_Out : CheckPage
     {
         BindData();
     }
-    /// <summary>Whether both date boxes hold a date; a range with an end that is empty or not a date is not applied.</summary>
-    protected bool Dated
-    {
-        get { DateTime time; return DateTime.TryParse(txtStartTime.Text, out time) && DateTime.TryParse(txtEndTime.Text, out time); }
-    }
-
     protected void BindData()
     {
         PagerParam param = new PagerParam();
@@ -131,7 +125,7 @@ public partial class Module_Statistics_Out : CheckPage
 
         // A date range is used only when both ends hold a date; otherwise both are sent empty and
         // no date range is passed on.
-        if (Dated)
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
             // The end date is moved one day later so records during the end day are included: an
             // end of 2024-03-10 becomes 2024-03-11 00:00.
@@ -151,7 +145,7 @@ public partial class Module_Statistics_Out : CheckPage
         //---------------------计算总出库数和总金额--------------------------------
         string[] s = {"0","0" };
 
-        if (Dated)
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
             // Totals use the same filters and date range as the grid but are not limited to the
             // current page.

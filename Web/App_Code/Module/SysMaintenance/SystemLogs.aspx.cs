@@ -43,8 +43,7 @@ public partial class Module_SysMaintenance_SystemLogs : CheckPage
         {
             where += " and UserID like '%" + txtName.Text.Trim().Replace("'", "''") + "%'";
         }
-        DateTime time;
-        if (DateTime.TryParse(txtStartTime.Text, out time) && DateTime.TryParse(txtEndTime.Text, out time))
+        if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
             string start = Convert.ToDateTime(txtStartTime.Text).ToString();
             string end = Convert.ToDateTime(txtEndTime.Text).AddDays(1).ToString();
