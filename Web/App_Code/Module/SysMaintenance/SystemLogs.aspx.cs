@@ -6,6 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using Wuqi.Webdiyer;
+using System.Data.SqlClient;
 using Library.BLL;
 
 
