@@ -19,13 +19,12 @@ public partial class Login : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// The business layer returns a status code; -2 only holds until that call returns.
+    /// The business layer returns a status code.
     /// </summary>
     protected void btnSubmit_Click(object sender, ImageClickEventArgs e)
     {
-        int nCode = -2;
         // Both name and password are trimmed, so surrounding spaces are never part of either.
-        nCode = Library.BLL.UsersBus.UserLogin(txtUserName.Text.Trim(), txtPassword.Text.Trim());
+        int nCode = Library.BLL.UsersBus.UserLogin(txtUserName.Text.Trim(), txtPassword.Text.Trim());
         switch (nCode)
         {
             case (int)Library.Util.TipInformation.UserNameNotExist:

@@ -20,7 +20,7 @@ public partial class LoginOut : System.Web.UI.Page
 
                 // These keys must match the ones used when the user's info and privileges were
                 // cached, or stale entries outlive the logout.
-                Utility.CacheHelper.Remove(string.Format("{0}-UserInfo-{1}", "wt", User.Identity.Name));
+                Utility.CacheHelper.Remove(string.Format("wt-UserInfo-{0}", User.Identity.Name));
                 Utility.CacheHelper.Remove(string.Format("wt-UserPrivilege-{0}", User.Identity.Name));
 
                 FormsAuthentication.SignOut();

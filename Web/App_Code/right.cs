@@ -22,10 +22,8 @@ public class right : System.Web.UI.Page, System.Web.SessionState.IRequiresSessio
                 this.lblRealName.Text = Library.BLL.UsersBus.GetUserData.RealName;
                 this.lblLoginTime.Text = Library.BLL.UsersBus.GetUserData.LastLoginTime.ToString();
                 this.lblLoginCount.Text = Library.BLL.UsersBus.GetUserData.LoginTimes.ToString();
-                Library.Model.Department myDep = new Library.Model.Department();
-                // The new Department above is replaced here; a null result means no department
-                // matched DepID.
-                myDep = Library.BLL.DepartmentBus.GetObject(Library.BLL.UsersBus.GetUserData.DepID);
+                // A null result means no department matched DepID.
+                Library.Model.Department myDep = Library.BLL.DepartmentBus.GetObject(Library.BLL.UsersBus.GetUserData.DepID);
                 if ((myDep != null)) {
                     this.lblDepartment.Text = myDep.DepName;
                 }

@@ -110,7 +110,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         gvList.DataBind();
 
 
-        string[] result = new string[2] { "0", "0" };
+        string[] result;
 
         if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {

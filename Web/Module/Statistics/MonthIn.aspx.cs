@@ -45,8 +45,7 @@ public partial class Module_Statistics_MonthIn : CheckPage
       
         gvList.DataSource = ds;
         gvList.DataBind();
-        // Defaults to zeros, but both branches below overwrite it.
-        string[] str = { "0", "0" };
+        string[] str;
         // Uses the same both-or-neither rule as the grid so the totals match the listed rows.
         if (txtEndTime.Text != "" && txtStartTime.Text != "")
         {

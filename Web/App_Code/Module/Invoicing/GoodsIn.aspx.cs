@@ -31,8 +31,7 @@ public partial class Module_Invoicing_GoodsIn : CheckPage
                 if (UsersBus.CheckPagePermission("S004M001F003"))
                 {
                     GoodsInBus bll = new GoodsInBus();
-                    GoodsIn Model_GoodsIn = new GoodsIn();
-                    Model_GoodsIn = bll.GetModel(Convert.ToInt32(StrQ_ID));
+                    GoodsIn Model_GoodsIn = bll.GetModel(Convert.ToInt32(StrQ_ID));
                     if (Model_GoodsIn != null)
                     {
                         decimal shengyu = bll.GetShengYuKuCunByPrice(Model_GoodsIn.GoodsID, Model_GoodsIn.InPrice);

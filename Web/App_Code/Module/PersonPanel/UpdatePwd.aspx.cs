@@ -35,7 +35,7 @@ public class Module_PersonPanel_UpdatePwd : CheckPage, System.Web.SessionState.I
             return;
         }
         int count = Library.BLL.UsersBus.UpdatePwd(this.User.Identity.Name, Library.BLL.UsersBus.HashPassword(this.txtAgainPwd.Text.Trim()));
-        Utility.CacheHelper.Remove(string.Format("{0}-UserInfo-{1}", "wt", this.User.Identity.Name));
+        Utility.CacheHelper.Remove(string.Format("wt-UserInfo-{0}", this.User.Identity.Name));
         if ((count > 0)) {
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "user", "<script>alert(\'密码修改成功！\');window.location=\'UpdatePwd.aspx\';</script>");
         }

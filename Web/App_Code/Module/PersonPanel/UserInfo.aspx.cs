@@ -28,8 +28,7 @@ public class Module_PersonPanel_UserInfo : CheckPage, System.Web.SessionState.IR
             Library.Model.Users entity = Library.BLL.UsersBus.GetObject(Utility.WebHelper.Get_UserID);
             if ((entity != null)) {
                 this.txtRealName.Text = entity.RealName;
-                Library.Model.Department department = new Library.Model.Department();
-                department = Library.BLL.DepartmentBus.GetObject(Library.BLL.UsersBus.GetUserData.DepID);
+                Library.Model.Department department = Library.BLL.DepartmentBus.GetObject(Library.BLL.UsersBus.GetUserData.DepID);
                 if ((department != null)) {
                     this.lblDepartment.Text = department.DepName;
                 }

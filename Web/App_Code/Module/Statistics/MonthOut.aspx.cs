@@ -55,9 +55,7 @@ public partial class Module_Statistics_MonthOut : CheckPage
 
 
 
-        // Defaults show "0" for both totals; the call below replaces the array, so the defaults
-        // matter only if the assignment is removed.
-        string[] str = { "0", "0" };
+        string[] str;
 
         if (txtEndTime.Text != "" && txtStartTime.Text != "")
         {

@@ -143,7 +143,7 @@ public partial class Module_Statistics_Out : CheckPage
 
 
         //---------------------计算总出库数和总金额--------------------------------
-        string[] s = {"0","0" };
+        string[] s;
 
         if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {

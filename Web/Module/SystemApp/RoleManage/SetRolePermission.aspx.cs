@@ -62,8 +62,7 @@ public partial class Module_SystemApp_RoleManage_SetRolePermission : CheckPage
         {
             for (int i = 0; i < list.Count; i++)
             {
-                RolePrivilege item = new RolePrivilege();
-                item = (RolePrivilege)list[i];
+                RolePrivilege item = (RolePrivilege)list[i];
                 if (ModuleNO.ToString().Equals(item.FunctionCode))
                 {
                     Range = item.Range;

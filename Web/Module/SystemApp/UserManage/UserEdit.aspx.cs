@@ -93,8 +93,7 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    RolePrivilege rolePrivilege = new RolePrivilege();
-                    rolePrivilege = (RolePrivilege)list[i];
+                    RolePrivilege rolePrivilege = (RolePrivilege)list[i];
                     UserPrivilege model = new UserPrivilege();
                     model.UserID = users.UserID;
                     model.FunctionCode = rolePrivilege.FunctionCode;

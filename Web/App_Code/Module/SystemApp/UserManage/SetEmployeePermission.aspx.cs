@@ -68,8 +68,7 @@ public partial class Module_SystemApp_UserManage_SetEmployeePermission :CheckPag
         {
             for (int i = 0; i < list.Count; i++)
             {
-                Library.Model.UserPrivilege temp = new Library.Model.UserPrivilege();
-                temp = (Library.Model.UserPrivilege)list[i];
+                Library.Model.UserPrivilege temp = (Library.Model.UserPrivilege)list[i];
 
                 if (ModuleNO.ToString().Equals(temp.FunctionCode))
                 {
