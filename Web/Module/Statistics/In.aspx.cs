@@ -120,8 +120,8 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         {
             result = gib.ZongRuKuAndZongMoney(goodsIn, txtGoodsName.Text.Trim(), "", "");
         }
-        lblZongRuKu.Text = result[0].ToString();
-        lblZongMoney.Text = result[1].ToString();
+        lblZongRuKu.Text = result[0];
+        lblZongMoney.Text = result[1];
     }
 
     protected void Button2_Click(object sender, EventArgs e)

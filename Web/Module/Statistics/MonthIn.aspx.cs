@@ -55,8 +55,8 @@ public partial class Module_Statistics_MonthIn : CheckPage
         {
             str = fbus.ZongRuKuAndZongMoneyByMonth(txtGoodsName.Text.Trim(), "", "");
         }
-        lblZongRuKu.Text = str[0].ToString();
-        lblZongMoney.Text = str[1].ToString();
+        lblZongRuKu.Text = str[0];
+        lblZongMoney.Text = str[1];
     }
 
     protected void Button2_Click(object sender, EventArgs e)

@@ -246,7 +246,7 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(Context.@ApplicationInstance));
+            return Context.ApplicationInstance;
         }
     }
     

@@ -67,8 +67,8 @@ public partial class Module_Statistics_MonthOut : CheckPage
         }
 
         // Index 0 is total quantity issued, index 1 is total value.
-        lblZongChuKu.Text = str[0].ToString();
-        lblZongMoney.Text = str[1].ToString();
+        lblZongChuKu.Text = str[0];
+        lblZongMoney.Text = str[1];
     }
     protected void Button2_Click(object sender, EventArgs e)
     {

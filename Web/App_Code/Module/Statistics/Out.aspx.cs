@@ -157,8 +157,8 @@ public partial class Module_Statistics_Out : CheckPage
         }
 
         // Index 0 is total quantity issued, index 1 is total value.
-        lblZongChuKu.Text = s[0].ToString();
-        lblZongMoney.Text = s[1].ToString();
+        lblZongChuKu.Text = s[0];
+        lblZongMoney.Text = s[1];
 
     }
     /// <summary>

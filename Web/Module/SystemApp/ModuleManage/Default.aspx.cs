@@ -70,8 +70,8 @@ public partial class Module_SystemApp_ModuleManage_Default : CheckPage
                 fun.Description = "";
                 fun.FunctionCode = txtFunCode.Text.Trim();
                 fun.FunctionName = txtFunName.Text.Trim();
-                fun.IsShow = ddlIsShow.SelectedValue == "1" ? true : false;
-                fun.IsSystem = ddlType.SelectedValue == "1" ? true : false;
+                fun.IsShow = ddlIsShow.SelectedValue == "1";
+                fun.IsSystem = ddlType.SelectedValue == "1";
                 // New entries always start with order 1, so siblings share that order until edited
                 // in the grid.
                 fun.OrderID = 1;
@@ -174,9 +174,9 @@ public partial class Module_SystemApp_ModuleManage_Default : CheckPage
             DropDownList ddlType = (DropDownList)gvList.Rows[index].FindControl("ddlIsFunction");
             DropDownList ddlIsShow = (DropDownList)gvList.Rows[index].FindControl("ddlIsShow");
             bool issystem = false;
-            if (ddlType.SelectedValue.ToString() == "1") issystem = true;
+            if (ddlType.SelectedValue == "1") issystem = true;
             bool isshow = false;
-            if (ddlIsShow.SelectedValue.ToString() == "1") isshow = true;
+            if (ddlIsShow.SelectedValue == "1") isshow = true;
             int id = Convert.ToInt32(hf_ID.Value);
             // The stored record is fetched first, so fields the row does not edit, such as
             // FunctionCode and ParentID, keep their saved values.

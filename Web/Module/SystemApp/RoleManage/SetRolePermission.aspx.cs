@@ -63,7 +63,7 @@ public partial class Module_SystemApp_RoleManage_SetRolePermission : CheckPage
             for (int i = 0; i < list.Count; i++)
             {
                 RolePrivilege item = (RolePrivilege)list[i];
-                if (ModuleNO.ToString().Equals(item.FunctionCode))
+                if (ModuleNO.Equals(item.FunctionCode))
                 {
                     Range = item.Range;
                     returnValue = true;
@@ -147,7 +147,7 @@ public partial class Module_SystemApp_RoleManage_SetRolePermission : CheckPage
                     string[] strArry = Utils.SplitString(ss, ",");
 
                     RolePrivilege item = new RolePrivilege();
-                    item.RoleID = Convert.ToInt16(RID);
+                    item.RoleID = RID;
                     item.FunctionCode = strArry[0];
                     item.Range = int.Parse(strArry[1]);
                     RolePrivilegeBus.Insert(item);

@@ -121,12 +121,12 @@ public partial class Module_SystemApp_UserManage_Default : CheckPage
     {
         if (UsersBus.CheckPagePermission("S001M001F001"))
         {
-            if (this.ddlDepartment.SelectedValue.ToString() == "请选择部门")
+            if (this.ddlDepartment.SelectedValue == "请选择部门")
             {
                 ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('请选择部门');history.back(-1);</script>");
                 return;
             }
-            if (this.ddlRole.SelectedValue.ToString() == "请选择职位")
+            if (this.ddlRole.SelectedValue == "请选择职位")
             {
                 ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('请选择职位');history.back(-1);</script>");
                 return;

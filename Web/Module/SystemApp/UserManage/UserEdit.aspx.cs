@@ -55,12 +55,12 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
     {
         if (UsersBus.CheckPagePermission("S001M001F002"))
         {
-            if (this.ddlDepartment.SelectedValue.ToString() == "请选择部门")
+            if (this.ddlDepartment.SelectedValue == "请选择部门")
             {
                 ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('请选择部门');history.back(-1);</script>");
                 return;
             }
-            if (this.ddlRole.SelectedValue.ToString() == "请选择职位")
+            if (this.ddlRole.SelectedValue == "请选择职位")
             {
                 ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('请选择职位');history.back(-1);</script>");
                 return;
@@ -68,7 +68,7 @@ public partial class Module_SystemApp_UserManage_UserEdit : CheckPage
             Users users = (Users)this.ViewState["tempUser"];
 
             users.DepID = Convert.ToInt32(this.ddlDepartment.SelectedValue);
-            users.IsLocked = (this.ddlState.SelectedValue == "1" ? true : false);
+            users.IsLocked = this.ddlState.SelectedValue == "1";
             users.IsSuper = this.ddlType.SelectedValue == "1" ? 1 : 0;
 
             if (this.CheckBox1.Checked)

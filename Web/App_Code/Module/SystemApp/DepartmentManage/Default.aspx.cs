@@ -123,7 +123,7 @@ public class Module_SystemApp_DepartmentManage_Default : CheckPage
 
             DepartmentBus.Delete(Convert.ToInt32(hf.Value));
             Library.Model.Log log = new Log();
-            log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了部门ID为" + hf.Value.ToString() + ",部门名称为“" + UserName + "”的信息";
+            log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了部门ID为" + hf.Value + ",部门名称为“" + UserName + "”的信息";
             log.IP = WebHelper.GetIPAddress();
             log.LonginTime = System.DateTime.Now;
             log.Page = WebHelper.GetRawUrl();

@@ -12,7 +12,7 @@ public class Module_SystemApp_UserManage_Change : global::CheckPage, System.Web.
         {
             get
             {
-                return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+                return this.Context.ApplicationInstance;
             }
         }
 

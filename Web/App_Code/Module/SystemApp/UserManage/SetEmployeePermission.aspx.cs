@@ -70,7 +70,7 @@ public partial class Module_SystemApp_UserManage_SetEmployeePermission :CheckPag
             {
                 Library.Model.UserPrivilege temp = (Library.Model.UserPrivilege)list[i];
 
-                if (ModuleNO.ToString().Equals(temp.FunctionCode))
+                if (ModuleNO.Equals(temp.FunctionCode))
                 {
                     Range = temp.Range;
                     bln = true;

@@ -48,7 +48,7 @@ public partial class Module_SystemApp_UserManage_UserView : CheckPage
         this.lblRole.Text = Library.BLL.RoleBus.GetObject(objUsers.RoleID).RoleName;
 
 
-        if (Convert.ToBoolean(objUsers.IsLocked))
+        if (objUsers.IsLocked)
         {
             this.lblState.Text = "锁定";
         }
@@ -58,7 +58,7 @@ public partial class Module_SystemApp_UserManage_UserView : CheckPage
            
         }
         this.lblTimes.Text = objUsers.LoginTimes.ToString();
-        if (Convert.ToInt32(objUsers.IsSuper) == 1)
+        if (objUsers.IsSuper == 1)
         {
             this.lblType.Text = "超级管理员";
         }
