@@ -34,8 +34,8 @@ public partial class Module_BasicInfo_GoodsManage : CheckPage
             {
                 if (UsersBus.CheckPagePermission("S005M002F003"))
                 {
-                    GoodsBus SBus = new GoodsBus();
-                    SBus.Delete(Convert.ToInt32(StrQ_ID));
+                    GoodsBus bll = new GoodsBus();
+                    bll.Delete(Convert.ToInt32(StrQ_ID));
                     Log log = new Log();
                     log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了货品ID为" + StrQ_ID + ",货品名称为“" + Request.QueryString["GoodsName"].ToString() + "”的信息";
                     log.IP = WebHelper.GetIPAddress();
@@ -91,13 +91,13 @@ public partial class Module_BasicInfo_GoodsManage : CheckPage
     /// </summary>
     protected void BindData()
     {
-        Goods model = SeleteParam();
+        Goods model = SelectParam();
         PagerParam param = new PagerParam();
         param.PageIndex = AspNetPager1.CurrentPageIndex;
         param.PageSize = AspNetPager1.PageSize;
         int totalRecords = 0;
-        GoodsBus SBus = new GoodsBus();
-        DataSet dsTemp = SBus.GetDataList(model, param, ref totalRecords);
+        GoodsBus bll = new GoodsBus();
+        DataSet dsTemp = bll.GetDataList(model, param, ref totalRecords);
         AspNetPager1.RecordCount = totalRecords;
         gvList.DataSource = dsTemp;
         gvList.DataBind();
@@ -115,7 +115,7 @@ public partial class Module_BasicInfo_GoodsManage : CheckPage
     /// <summary>
     /// 查询条件
     /// </summary>
-    protected Goods SeleteParam()
+    protected Goods SelectParam()
     {
         Goods model = new Goods();
         if (txtGoodsName.Text != "")

@@ -22,8 +22,8 @@ public partial class Module_BasicInfo_ProvideEdit : CheckPage
            
             if (ProvideID != 0)
             {
-                ProviderBus SabBus = new ProviderBus();
-                Provider model = SabBus.GetModel(ProvideID);
+                ProviderBus bll = new ProviderBus();
+                Provider model = bll.GetModel(ProvideID);
                 if (model != null)
                 {
                     txtProvideUnit.Text = model.ProvideUnit;

@@ -89,8 +89,8 @@ public partial class Module_Invoicing_GoodOut : CheckPage
         {
             GoodsOut model = new GoodsOut();
             GoodsBus bus = new GoodsBus();
-            GoodsInBus gbInBus = new GoodsInBus();
-            GoodsOutBus ogOutBus = new GoodsOutBus();
+            GoodsInBus goodsInBus = new GoodsInBus();
+            GoodsOutBus goodsOutBus = new GoodsOutBus();
             if (bus.Exists(txtGoodsName.Text.Trim()))
             {
                 model.AddTime = Convert.ToDateTime(txtAddTime.Text.Trim());
@@ -102,7 +102,7 @@ public partial class Module_Invoicing_GoodOut : CheckPage
                 model.PersonID = Convert.ToInt32(ddlJinShouRen.SelectedValue);//货物处理人
                 model.Remarks = txtRemarks.Text.Trim();//备注
 
-                decimal num = gbInBus.GetShengYuKuCun(model.GoodsID);
+                decimal num = goodsInBus.GetShengYuKuCun(model.GoodsID);
                 if (model.Number > num)
                 {
                     this.Page.ClientScript.RegisterStartupScript(GetType(), "user", "<script>alert('剩余库存只有" + num + ",出库数量过大');</script>");
@@ -110,7 +110,7 @@ public partial class Module_Invoicing_GoodOut : CheckPage
                     return;
                 }
 
-                DataSet ds = gbInBus.GetRuKuPriceList(model.GoodsID);
+                DataSet ds = goodsInBus.GetRuKuPriceList(model.GoodsID);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     decimal num2 = model.Number;//出库值采用此变量运算
@@ -118,7 +118,7 @@ public partial class Module_Invoicing_GoodOut : CheckPage
                     for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
                     {
                         decimal price = Convert.ToDecimal(ds.Tables[0].Rows[j]["InPrice"]);
-                        decimal num1= gbInBus.GetShengYuKuCunByPrice(model.GoodsID, price);
+                        decimal num1= goodsInBus.GetShengYuKuCunByPrice(model.GoodsID, price);
                         if (num1 > 0)
                         {
                             if (num3 <= 0)
@@ -129,7 +129,7 @@ public partial class Module_Invoicing_GoodOut : CheckPage
                             {
                                 model.Number = num2;
                                 model.OutPrice = price;
-                                ogOutBus.Add(model);
+                                goodsOutBus.Add(model);
                                 //clone判断值,处理退出
                                 num3 = 0;
                                 num2 = 0;
@@ -139,7 +139,7 @@ public partial class Module_Invoicing_GoodOut : CheckPage
                             {
                                 model.Number = num1;
                                 model.OutPrice = price;
-                                ogOutBus.Add(model);
+                                goodsOutBus.Add(model);
                                 //clone判断值,计算出库存值
                                 num3 = num2 - num1;
                                 num2 = num3;

@@ -18,36 +18,36 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
         // empty.
         if (!IsPostBack&&InID!=0)
         {
-            GoodsInBus GoodsInBusd = new GoodsInBus();
-            GoodsIn ModelSupply = GoodsInBusd.GetModel(InID);
-            if (ModelSupply != null)
+            GoodsInBus goodsInBus = new GoodsInBus();
+            GoodsIn goodsIn = goodsInBus.GetModel(InID);
+            if (goodsIn != null)
             {
                 CaiGouBind();
                 JinShouRenBind();
                 DanWei();
                 SupplyBind();
                 GoodsBus GB = new GoodsBus();
-                Goods GG = GB.GetModel(ModelSupply.GoodsID);
-                if (GG != null)
+                Goods goods = GB.GetModel(goodsIn.GoodsID);
+                if (goods != null)
                 {
-                    this.txtGoodsName.Text = GG.GoodsName;
+                    this.txtGoodsName.Text = goods.GoodsName;
                 }
                 // Setting SelectedValue throws if the stored value is not in the bound list, so
                 // the lists must be bound before this point.
-                ddldanwei.SelectedValue = ModelSupply.GoodsUnit;
-                txtAddTime.Text = ModelSupply.AddTime.ToShortDateString();
-                txtNumber.Text = ModelSupply.Number.ToString();
-                txtPrice.Text = ModelSupply.InPrice.ToString();
-                ddlCaiGouID.SelectedValue = ModelSupply.CaiGouID.ToString();
-                ddlJinShouRen.SelectedValue = ModelSupply.PersonID.ToString();
-                ddlsupply.SelectedValue = ModelSupply.SupplyName;
+                ddldanwei.SelectedValue = goodsIn.GoodsUnit;
+                txtAddTime.Text = goodsIn.AddTime.ToShortDateString();
+                txtNumber.Text = goodsIn.Number.ToString();
+                txtPrice.Text = goodsIn.InPrice.ToString();
+                ddlCaiGouID.SelectedValue = goodsIn.CaiGouID.ToString();
+                ddlJinShouRen.SelectedValue = goodsIn.PersonID.ToString();
+                ddlsupply.SelectedValue = goodsIn.SupplyName;
                 // Only the saved contact is added, since the contact list is filled from the
                 // supplier only when the supplier selection changes.
-                ddlMan.Items.Add(ModelSupply.ContactMan);
-                txtRemarks.Text = ModelSupply.Remarks;
+                ddlMan.Items.Add(goodsIn.ContactMan);
+                txtRemarks.Text = goodsIn.Remarks;
                 // The loaded record is kept in ViewState so the update starts from it and keeps
                 // every field this page does not edit; GoodsIn must therefore be serializable.
-                ViewState["temp"] = ModelSupply;
+                ViewState["temp"] = goodsIn;
 
             }
 
@@ -70,10 +70,10 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
     }
     protected void SupplyBind()
     {
-        ProviderBus ProviderBusd = new ProviderBus();
+        ProviderBus providerBus = new ProviderBus();
         ddlsupply.DataTextField = "ProvideUnit";
         ddlsupply.DataValueField = "ProvideUnit";
-        ddlsupply.DataSource = ProviderBusd.GetList();
+        ddlsupply.DataSource = providerBus.GetList();
         ddlsupply.DataBind();
         // The empty first item means no supplier is chosen, and the update refuses to save while
         // it is selected.
@@ -92,15 +92,15 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
     }
     protected void ddlsupply_SelectedIndexChanged(object sender, EventArgs e)
     {
-        ProviderBus ProviderBusd = new ProviderBus();
+        ProviderBus providerBus = new ProviderBus();
         PagerParam objPagerParam = new PagerParam();
         // Single quotes are doubled because the supplier name is placed inside a quoted text
         // literal in the filter.
         objPagerParam.Where = "ProvideUnit='"+this.ddlsupply.SelectedValue.Replace("'", "''")+"'";
         this.ddlMan.DataTextField = "ProvideName";
         this.ddlMan.DataValueField = "ProvideName";
-        int PageCount = 0;
-        this.ddlMan.DataSource = ProviderBusd.GetDataList(objPagerParam, ref PageCount);
+        int RecordCount = 0;
+        this.ddlMan.DataSource = providerBus.GetDataList(objPagerParam, ref RecordCount);
         this.ddlMan.DataBind();
         this.ddlMan.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择供货人", ""));
     }
@@ -113,7 +113,7 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
         GoodsIn Gi = (GoodsIn)this.ViewState["temp"];
 
         GoodsBus GB = new GoodsBus();
-        GoodsInBus GoodsInBusd=new GoodsInBus();
+        GoodsInBus goodsInBus=new GoodsInBus();
       
        
         // Convert.ToDateTime throws on text it cannot parse; the field is required and filled by
@@ -129,10 +129,10 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
                 Goods GoodsNew=new Goods();
                 GoodsNew.GoodsName=this.txtGoodsName.Text.Trim();
                 GoodsNew.GoodsSpell="";
-                int count = GB.Add(GoodsNew);
-                if(count>0)
+                int id = GB.Add(GoodsNew);
+                if(id>0)
                 {
-                    Gi.GoodsID = count;
+                    Gi.GoodsID = id;
                 }
                 else{
                     Gi.GoodsID =0;
@@ -167,18 +167,18 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
                 Gi.ContactMan = this.ddlMan.SelectedValue;//供货人
                 // The stored record is read again here, so the quantity is compared with what is
                 // saved now, not with the copy held in ViewState.
-                GoodsIn GiModel = GoodsInBusd.GetModel(InID);
+                GoodsIn GiModel = goodsInBus.GetModel(InID);
                 if (GiModel != null)
                 {
                     //判断库存够不够
-                    decimal KuCun=GoodsInBusd.GetShengYuKuCunByPrice(GiModel.GoodsID, GiModel.InPrice);
+                    decimal KuCun=goodsInBus.GetShengYuKuCunByPrice(GiModel.GoodsID, GiModel.InPrice);
                     // A quantity equal to or above the stored one is saved without a stock check;
                     // only a reduction must be covered by the stock left at the stored goods and price.
                     if (Gi.Number >= GiModel.Number)
                     {
 
                         //修改
-                        GoodsInBusd.Update(Gi);
+                        goodsInBus.Update(Gi);
 
                         //写日志
                         Log myLog = new Log();
@@ -200,7 +200,7 @@ public partial class Module_BasicInfo_GoodsInEdit : CheckPage
                         if (KuCun >= GiModel.Number - Gi.Number)
                         {
                             //修改
-                            GoodsInBusd.Update(Gi);
+                            goodsInBus.Update(Gi);
 
                             //写日志
                             Log myLog = new Log();

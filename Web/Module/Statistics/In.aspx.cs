@@ -92,7 +92,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         page.PageSize = AspNetPager1.PageSize;
         int totalCount = 0;
 
-        GoodsIn goodsIn = SeletParam();
+        GoodsIn goodsIn = SelectParam();
         GoodsInBus gib = new GoodsInBus();
         DataSet ds;
 
@@ -126,7 +126,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
 
     protected void Button2_Click(object sender, EventArgs e)
     {
-        GoodsIn goodsIn = SeletParam();
+        GoodsIn goodsIn = SelectParam();
         GoodsInBus gib = new GoodsInBus();
 
         if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))            //如果选择时间范围
@@ -139,7 +139,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
         }
     }
 
-    protected GoodsIn SeletParam()
+    protected GoodsIn SelectParam()
     {
         GoodsIn goodsIn = new GoodsIn();
 
@@ -182,7 +182,7 @@ public partial class Module_Statistics_In : CheckPage, System.Web.SessionState.I
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
-        GoodsIn goodsIn = SeletParam();
+        GoodsIn goodsIn = SelectParam();
         GoodsInBus gib = new GoodsInBus();
 
         if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))            //如果选择时间范围

@@ -33,16 +33,16 @@ public partial class Module_Statistics_Stock : CheckPage
 
     protected void BindData()
     {
-        Goods cst = SeleteParam(); //已取出的值是在cst中的
+        Goods cst = SelectParam(); //已取出的值是在cst中的
         PagerParam param = new PagerParam();
         param.PageIndex = 1;//当前显示页数，即当前将显示此页的信息
         // Int32.MaxValue as page size puts every matching row on one page, so the footer total
         // covers all stock.
         param.PageSize = Int32.MaxValue;
         int totalCount = 0;
-        GoodsBus _GoodsBus = new GoodsBus();
+        GoodsBus bll = new GoodsBus();
         // totalCount is filled by the call but not used here.
-        DataSet ds = _GoodsBus.GetDataViewList(cst, param, out totalCount); //此时的totalcount为值类型，即为0
+        DataSet ds = bll.GetDataViewList(cst, param, out totalCount); //此时的totalcount为值类型，即为0
          // Sorts by KuCunShu descending; Select returns rows in that order, so they are copied
          // into a clone of the table to bind in sorted order.
          DataRow[] d = ds.Tables[0].Select("", "KuCunShu desc");  
@@ -56,14 +56,14 @@ public partial class Module_Statistics_Stock : CheckPage
         gvList.DataSource = dtt;
         gvList.DataBind();
     }
-    protected Library.Model.Goods SeleteParam()
+    protected Library.Model.Goods SelectParam()
     {
-        Goods OudDetail = new Goods();
+        Goods model = new Goods();
         if (txtGoodsName.Text != "")
         {
-            OudDetail.GoodsName = txtGoodsName.Text.Trim();
+            model.GoodsName = txtGoodsName.Text.Trim();
         }
-        return OudDetail;
+        return model;
     }
     protected void gvList_RowDataBound(object sender, GridViewRowEventArgs e)
     {
@@ -89,7 +89,7 @@ public partial class Module_Statistics_Stock : CheckPage
         } 
     }
     /// <summary>
-    /// Export uses the trimmed name box directly, not SeleteParam, so an empty name is passed as an
+    /// Export uses the trimmed name box directly, not SelectParam, so an empty name is passed as an
     /// empty string.
     /// </summary>
     protected void Button2_Click(object sender, EventArgs e)

@@ -73,13 +73,13 @@ public class Module_BasicInfo_GoodsEdit : CheckPage, IRequiresSessionState
     {
         if(UsersBus. CheckPagePermission("S005M002F002"))
         {
-            Goods modeout = (Goods)ViewState["temp"];
-            GoodsBus userbll = new GoodsBus();
+            Goods model = (Goods)ViewState["temp"];
+            GoodsBus bll = new GoodsBus();
            
-            modeout.GoodsName = txtName.Text.Trim();
-            modeout.GoodsSpell = txtPinYing.Text.Trim();
+            model.GoodsName = txtName.Text.Trim();
+            model.GoodsSpell = txtPinYing.Text.Trim();
 
-            userbll.Update(modeout);
+            bll.Update(model);
             Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "", "<script>alert('修改成功');window.navigate('GoodsEdit.aspx?GoodsID=" + GoodsID + "');</script>");
         }
         else

@@ -78,16 +78,16 @@ public class Module_BasicInfo_ProvideManage : CheckPage, IRequiresSessionState
                 {
                     if (UsersBus.CheckPagePermission("S005M001F003"))
                     {
-                        ProviderBus vc_bus = new ProviderBus();
-                        vc_bus.Delete(Convert.ToInt32(StrQ_ID));
+                        ProviderBus bll = new ProviderBus();
+                        bll.Delete(Convert.ToInt32(StrQ_ID));
                         //增加日志
-                        Library.Model.Log loghdr = new Library.Model.Log();
-                        loghdr.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了供货单位ID为" + StrQ_ID + ",供货单位为“" + Request.QueryString["ProvideUnit"].ToString() + "”,供货人为“" + Request.QueryString["ProvideName"].ToString() + "”的信息";
-                        loghdr.IP = Utility.WebHelper.GetIPAddress();
-                        loghdr.LonginTime = DateTime.Now;
-                        loghdr.Page = Utility.WebHelper.GetRawUrl();
-                        loghdr.UserID = Utility.WebHelper.Get_UserID;
-                        LogBus.Insert(loghdr);
+                        Library.Model.Log log = new Library.Model.Log();
+                        log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了供货单位ID为" + StrQ_ID + ",供货单位为“" + Request.QueryString["ProvideUnit"].ToString() + "”,供货人为“" + Request.QueryString["ProvideName"].ToString() + "”的信息";
+                        log.IP = Utility.WebHelper.GetIPAddress();
+                        log.LonginTime = DateTime.Now;
+                        log.Page = Utility.WebHelper.GetRawUrl();
+                        log.UserID = Utility.WebHelper.Get_UserID;
+                        LogBus.Insert(log);
                     }
                     else
                     {
@@ -139,14 +139,14 @@ public class Module_BasicInfo_ProvideManage : CheckPage, IRequiresSessionState
     /// </summary>
     protected void BindData()
     {
-        Provider model=SeleteParam ();
-        ProviderBus const_bus = new ProviderBus();
+        Provider model=SelectParam ();
+        ProviderBus bll = new ProviderBus();
         Utility.PagerParam pagerParam = new Utility.PagerParam();
         pagerParam.PageIndex = AspNetPager1.CurrentPageIndex;
         pagerParam.PageSize = AspNetPager1.PageSize;
         int count = 0;
         
-        DataSet ds = const_bus.GetDataList(model, pagerParam, out count);
+        DataSet ds = bll.GetDataList(model, pagerParam, out count);
         AspNetPager1.RecordCount = count;
         gvList.DataSource = ds;
         gvList.DataBind();
@@ -164,7 +164,7 @@ public class Module_BasicInfo_ProvideManage : CheckPage, IRequiresSessionState
         BindData();
     }
 
-    protected Provider  SeleteParam()
+    protected Provider  SelectParam()
     {
         Provider  model = new Provider ();
         

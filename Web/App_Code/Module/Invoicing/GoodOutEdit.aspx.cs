@@ -43,9 +43,9 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
         // postback the user's edits stay in the controls.
         if (!IsPostBack&&OutID!=0)
         {
-            GoodsOutBus GoodOutsbus = new GoodsOutBus();
-            Library.Model.GoodsOut GoodOutsmodel = GoodOutsbus.GetModel(OutID);
-            if (GoodOutsmodel != null)
+            GoodsOutBus goodsOutBus = new GoodsOutBus();
+            Library.Model.GoodsOut goodsOutModel = goodsOutBus.GetModel(OutID);
+            if (goodsOutModel != null)
             {
                 // The lists are bound before SelectedValue is set below, because a value can be
                 // selected only once its item is in the list.
@@ -54,22 +54,22 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
                 DepartmentIDBind();
                 DanWei();
                 GoodsBus goodsbus = new GoodsBus();
-                Library.Model.Goods goodsmodel = goodsbus.GetModel(GoodOutsmodel.GoodsID);
+                Library.Model.Goods goodsmodel = goodsbus.GetModel(goodsOutModel.GoodsID);
                 if(goodsmodel!=null)
                 {
                     this.txtGoodsName.Text = goodsmodel.GoodsName;
                 }
-                this.ddldanwei.SelectedValue = GoodOutsmodel.GoodsUnit;
-                this.txtAddTime.Text = GoodOutsmodel.AddTime.ToShortDateString();
-                this.txtNumber.Text = GoodOutsmodel.Number.ToString();
-                this.ddlLingYongID.SelectedValue = GoodOutsmodel.LingYongID.ToString();
-                this.ddlJinShouRen.SelectedValue = GoodOutsmodel.PersonID.ToString();
-                this.ddlDepartmentID.SelectedValue = GoodOutsmodel.DepartmentID.ToString ();
-                this.txtRemarks.Text = GoodOutsmodel.Remarks;
+                this.ddldanwei.SelectedValue = goodsOutModel.GoodsUnit;
+                this.txtAddTime.Text = goodsOutModel.AddTime.ToShortDateString();
+                this.txtNumber.Text = goodsOutModel.Number.ToString();
+                this.ddlLingYongID.SelectedValue = goodsOutModel.LingYongID.ToString();
+                this.ddlJinShouRen.SelectedValue = goodsOutModel.PersonID.ToString();
+                this.ddlDepartmentID.SelectedValue = goodsOutModel.DepartmentID.ToString ();
+                this.txtRemarks.Text = goodsOutModel.Remarks;
                
                 // The loaded record is kept in ViewState so the click handler can edit that same
                 // record on postback. The model type therefore has to be serializable.
-                ViewState["temp"] = GoodOutsmodel;
+                ViewState["temp"] = goodsOutModel;
             }
         }
     }
@@ -127,53 +127,53 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
     {
         if (UsersBus.CheckPagePermission("S004M002F002"))
         {
-            Library.Model.GoodsOut GroodOutsmodel = (Library.Model.GoodsOut)ViewState["temp"];
+            Library.Model.GoodsOut goodsOutModel = (Library.Model.GoodsOut)ViewState["temp"];
             Library.BLL.GoodsBus gbus = new Library.BLL.GoodsBus();
-            Library.BLL.GoodsInBus goodINbus = new GoodsInBus();
-            GoodsOutBus goodOutbus=new GoodsOutBus();
+            Library.BLL.GoodsInBus goodsInBus = new GoodsInBus();
+            GoodsOutBus goodsOutBus=new GoodsOutBus();
             // The goods name is free text with autocomplete, so it is matched against stored goods
             // before any field is applied.
             if (gbus.Exists(txtGoodsName.Text.Trim()))
             {
                 // The date and quantity are parsed from the text boxes. The required and range
                 // validators on the page guard these values.
-                GroodOutsmodel.AddTime = Convert.ToDateTime(txtAddTime.Text.Trim());
-                GroodOutsmodel.Number = Convert.ToDecimal(txtNumber.Text.Trim());
-                GroodOutsmodel.GoodsID = gbus.GetGoodsID(txtGoodsName.Text.Trim());
-                GroodOutsmodel.DepartmentID = Convert.ToInt32(ddlDepartmentID.SelectedValue);
-                GroodOutsmodel.GoodsUnit = ddldanwei.SelectedValue;
-                GroodOutsmodel.LingYongID = Convert.ToInt32(ddlLingYongID.SelectedValue);
-                GroodOutsmodel.PersonID = Convert.ToInt32(ddlJinShouRen.SelectedValue);
-                GroodOutsmodel.Remarks = txtRemarks.Text .Trim();
+                goodsOutModel.AddTime = Convert.ToDateTime(txtAddTime.Text.Trim());
+                goodsOutModel.Number = Convert.ToDecimal(txtNumber.Text.Trim());
+                goodsOutModel.GoodsID = gbus.GetGoodsID(txtGoodsName.Text.Trim());
+                goodsOutModel.DepartmentID = Convert.ToInt32(ddlDepartmentID.SelectedValue);
+                goodsOutModel.GoodsUnit = ddldanwei.SelectedValue;
+                goodsOutModel.LingYongID = Convert.ToInt32(ddlLingYongID.SelectedValue);
+                goodsOutModel.PersonID = Convert.ToInt32(ddlJinShouRen.SelectedValue);
+                goodsOutModel.Remarks = txtRemarks.Text .Trim();
 
                 // The stored record is taken out first, so the stock below counts its quantity as
                 // free again and the booking replaces it; leaving before Commit puts it back.
                 using (Utility.Transaction tran = new Utility.Transaction())
                 {
                 tran.Begin();
-                goodOutbus.Delete(OutID);
+                goodsOutBus.Delete(OutID);
                 // The whole requested quantity is checked against the total remaining stock for
                 // these goods before any batch is booked. This means the batch loop below never
                 // runs out of stock partway through.
-                decimal ShenYuKuCun = goodINbus.GetShengYuKuCun(GroodOutsmodel.GoodsID);
-                if (GroodOutsmodel.Number > ShenYuKuCun)
+                decimal ShengYuKuCun = goodsInBus.GetShengYuKuCun(goodsOutModel.GoodsID);
+                if (goodsOutModel.Number > ShengYuKuCun)
                 {
-                    Page.ClientScript.RegisterStartupScript(this.GetType(), "user", "<script>alert('剩余库存只有" + ShenYuKuCun + ",出库数量过大');</script>");
+                    Page.ClientScript.RegisterStartupScript(this.GetType(), "user", "<script>alert('剩余库存只有" + ShengYuKuCun + ",出库数量过大');</script>");
                     return;
                 }
                 // The quantity is booked batch by batch across the inbound price batches, in the
                 // order the list is returned. Each booked part is stored through Add with that
                 // batch's price as OutPrice.
-                System.Data.DataSet RuKuPriceList = goodINbus.GetRuKuPriceList(GroodOutsmodel.GoodsID);
+                System.Data.DataSet RuKuPriceList = goodsInBus.GetRuKuPriceList(goodsOutModel.GoodsID);
                 if (RuKuPriceList.Tables[0].Rows.Count > 0)
                 {
                     // num1 and num2 both hold the quantity still left to book.
-                    decimal num1 = GroodOutsmodel.Number;
-                    decimal num2 = GroodOutsmodel.Number;
+                    decimal num1 = goodsOutModel.Number;
+                    decimal num2 = goodsOutModel.Number;
                     for (int i = 0; i < RuKuPriceList.Tables[0].Rows.Count; i++)
                     {
                         decimal InPrice = Convert.ToDecimal(RuKuPriceList.Tables[0].Rows[i]["InPrice"]);
-                        decimal ShengYuCunByPrice = goodINbus.GetShengYuKuCunByPrice(GroodOutsmodel.GoodsID, InPrice);
+                        decimal ShengYuCunByPrice = goodsInBus.GetShengYuKuCunByPrice(goodsOutModel.GoodsID, InPrice);
                         // Batches with no stock left at their price are skipped.
                         if (ShengYuCunByPrice > 0)
                         {
@@ -183,18 +183,18 @@ public class Module_Invoicing_GoodOutEdit : CheckPage, System.Web.SessionState.I
                             }
                             else if (ShengYuCunByPrice > num2)
                             {
-                                GroodOutsmodel.Number = num1;
-                                GroodOutsmodel.OutPrice = InPrice;
-                                goodOutbus.Add(GroodOutsmodel);
+                                goodsOutModel.Number = num1;
+                                goodsOutModel.OutPrice = InPrice;
+                                goodsOutBus.Add(goodsOutModel);
                                 num2 = 0;
                                 num1 = 0;
                                 break;
                             }
                             else
                             {
-                                GroodOutsmodel.Number = ShengYuCunByPrice;
-                                GroodOutsmodel.OutPrice = InPrice;
-                                goodOutbus.Add(GroodOutsmodel);
+                                goodsOutModel.Number = ShengYuCunByPrice;
+                                goodsOutModel.OutPrice = InPrice;
+                                goodsOutBus.Add(goodsOutModel);
                                 num2 = num1 - ShengYuCunByPrice;
                                 num1 = num2;
                             }

@@ -77,19 +77,19 @@ public partial class Module_Invoicing_GoodsIn : CheckPage
         if (UsersBus.CheckPagePermission("S004M001F001"))
         {
             GoodsIn Model = new GoodsIn();
-            GoodsBus GooBus = new GoodsBus();
+            GoodsBus goodsBus = new GoodsBus();
             GoodsInBus bll = new GoodsInBus();
 
             Model.AddTime = Convert.ToDateTime(txtAddTime.Text.Trim());
             if (txtGoodsName.Text.Trim() != "")
             {
-                Model.GoodsID = GooBus.GetGoodsID(txtGoodsName.Text.Trim());
+                Model.GoodsID = goodsBus.GetGoodsID(txtGoodsName.Text.Trim());
                 if (Model.GoodsID == 0)
                 {
                     Goods goodsmodel = new Goods();
                     goodsmodel.GoodsName = txtGoodsName.Text.Trim();
                     goodsmodel.GoodsSpell = StrToPinyin.GetChineseSpell(txtGoodsName.Text.Trim());
-                    int id = GooBus.Add(goodsmodel);
+                    int id = goodsBus.Add(goodsmodel);
                     if (id > 0)
                     {
                         Model.GoodsID = id;

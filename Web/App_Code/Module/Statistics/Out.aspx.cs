@@ -36,7 +36,7 @@ public partial class Module_Statistics_Out : CheckPage
 
         this.ddlLingYongID.DataSource = UsersBus.GetDataList();       
         this.ddlLingYongID.DataBind();
-        // The placeholder goes in after DataBind, because binding replaces the items. SeletParam
+        // The placeholder goes in after DataBind, because binding replaces the items. SelectParam
         // matches it by its text, so the text must stay identical.
         this.ddlLingYongID.Items.Insert(0, new ListItem("请选择", "0"));
     }
@@ -78,7 +78,7 @@ public partial class Module_Statistics_Out : CheckPage
     protected void Button2_Click(object sender, EventArgs e)
     {
         //导出出库记录
-        Library.Model.GoodsOut sModel = SeletParam();
+        Library.Model.GoodsOut sModel = SelectParam();
         GoodsOutBus cb = new GoodsOutBus();
         if (WebUtility.Dated(txtStartTime.Text, txtEndTime.Text))
         {
@@ -119,7 +119,7 @@ public partial class Module_Statistics_Out : CheckPage
 
         int total = 0;
 
-        Library.Model.GoodsOut sModel = SeletParam();
+        Library.Model.GoodsOut sModel = SelectParam();
         GoodsOutBus cb = new GoodsOutBus();
         DataSet ds;
 
@@ -165,7 +165,7 @@ public partial class Module_Statistics_Out : CheckPage
     /// 查询所点击的参数
     /// </summary>
     /// <returns></returns>
-    protected Library.Model.GoodsOut   SeletParam()
+    protected Library.Model.GoodsOut   SelectParam()
     {
         Library.Model.GoodsOut model = new  Library.Model.GoodsOut();
         // Checks the placeholder by text, not value. An entry with any other text must have an

@@ -111,19 +111,19 @@ public class Module_SystemApp_DepartmentManage_Default : CheckPage
 
             HiddenField hf = (HiddenField)gvList.Rows[currentRow].FindControl("hfID");
 
-            string UserName = "未知";
+            string depName = "未知";
 
             Library.Model.Department department = DepartmentBus.GetObject(Convert.ToInt32(hf.Value));
 
             if (department != null)
             {
-                UserName = department.DepName;
+                depName = department.DepName;
             }
             #region -------插入日志-------
 
             DepartmentBus.Delete(Convert.ToInt32(hf.Value));
             Library.Model.Log log = new Log();
-            log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了部门ID为" + hf.Value + ",部门名称为“" + UserName + "”的信息";
+            log.Description = "工号：" + UsersBus.GetUserData.UserID + "删除了部门ID为" + hf.Value + ",部门名称为“" + depName + "”的信息";
             log.IP = WebHelper.GetIPAddress();
             log.LonginTime = System.DateTime.Now;
             log.Page = WebHelper.GetRawUrl();

@@ -85,14 +85,14 @@ public partial class Module_SystemApp_UserManage_SetEmployeePermission :CheckPag
     protected void BindData()
     {
         Utility.PagerParam param = new Utility.PagerParam();
-        int recourdCount = 0;
+        int recordCount = 0;
         param.OrderField = "FunctionCode";
         param.OrderType =Utility.Order.Asc;
         param.PageIndex = 1;
         param.PageSize = int.MaxValue;
         param.Where = "IsShow=1";
 
-        DataSet ds = Library.BLL.FunctionsBus.GetDataList(param, out recourdCount);
+        DataSet ds = Library.BLL.FunctionsBus.GetDataList(param, out recordCount);
 
         GvPermission.DataSource = ds;
         GvPermission.DataBind();
@@ -135,14 +135,14 @@ public partial class Module_SystemApp_UserManage_SetEmployeePermission :CheckPag
 
     protected string RepeatString(string str, int count)
     {
-        string rentStr = "";
+        string returnval = "";
 
         for (int i = 0; i < count; i++)
         {
-            rentStr += str;
+            returnval += str;
         }
 
-        return rentStr;
+        return returnval;
     }
     protected void SavePermission(object sender, EventArgs e)
     {
