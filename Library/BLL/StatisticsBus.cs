@@ -187,7 +187,7 @@ namespace Library.BLL
             return new ArrayList(Stream(goodsName).Tables[0].DefaultView);
         }
 
-        public void ExportExcelKuCunCuRu(string goodsName, string savePath, string templatePath)
+        public void ExportExcelKuCunChuRu(string goodsName, string savePath, string templatePath)
         {
             ExcelHelper.Export(Stream(goodsName).Tables[0], templatePath, "KuCunChuRu", savePath, null);
         }

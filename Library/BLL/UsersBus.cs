@@ -80,7 +80,7 @@ namespace Library.BLL
         }
 
         /// <summary>The range (0 self, 1 department, 2 all) the signed-in user holds on the current page's menu entry.</summary>
-        public static int GetPemissionRange()
+        public static int GetPermissionRange()
         {
             if (GetUserData.IsSuper == 1)
                 return 2;
@@ -158,7 +158,7 @@ namespace Library.BLL
         }
 
         /// <summary>Gives every user of the role the role's privileges, in place of their own.</summary>
-        public static void AysnUserPrivilege(int roleId)
+        public static void SyncUserPrivilege(int roleId)
         {
             Hashtable hash = BusinessFacade.GetGroupPrivilege(roleId);
             foreach (DataRow row in DbHelper.Query("SELECT UserID FROM sys_Users WHERE RoleID=@p0", roleId).Tables[0].Rows)

@@ -32,7 +32,7 @@ public partial class Module_Statistics_InAndOut : CheckPage
     protected void Button2_Click(object sender, EventArgs e)
     {
         Library.BLL.GoodsBus GB = new Library.BLL.GoodsBus();
-        GB.ExportExcelKuCunCuRu(txtGoodsName.Text.Trim(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
+        GB.ExportExcelKuCunChuRu(txtGoodsName.Text.Trim(), WebUtility.EXCEL_SAVE_PATH, WebUtility.EXCEL_TEMPLATE_PATH);
     }
 
     protected void gvList_PageIndexChanging(object sender, GridViewPageEventArgs e)

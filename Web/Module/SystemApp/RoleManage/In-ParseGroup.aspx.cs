@@ -16,7 +16,7 @@ public partial class Module_SystemApp_RoleManage_In_ParseGroup : CheckPage
         {
             if (UsersBus.CheckPagePermission("S001M003F004"))
             {
-                UsersBus.AysnUserPrivilege(RoleID);
+                UsersBus.SyncUserPrivilege(RoleID);
                 Response.Write("<script>alert('职位权限同步成功!');history.back(-1);</script>");
             }
             else

@@ -77,7 +77,7 @@ public partial class Module_SystemApp_UserManage_Default : CheckPage
         PagerParam param = new PagerParam();
         string where = "";
 
-        switch (UsersBus.GetPemissionRange())
+        switch (UsersBus.GetPermissionRange())
         {
             case 0:
                 where += "UserID = '" + UsersBus.GetUserData.UserID + "'";
