@@ -164,13 +164,12 @@ public partial class Module_SystemApp_ModuleManage_Default : CheckPage
             TextBox txtUrlName = (TextBox)gvList.Rows[index].FindControl("txtUrlName");
             TextBox txtModelName = (TextBox)gvList.Rows[index].FindControl("txtModelName");
             TextBox txtOrderID = (TextBox)gvList.Rows[index].FindControl("txtOrderID");
-            int orderid = 1;
+            int orderid;
             // An empty or non-numeric order falls back to 1, the same value new entries get.
-            if (int.TryParse(txtOrderID.Text.Trim(), out orderid))
+            if (!int.TryParse(txtOrderID.Text.Trim(), out orderid))
             {
-                orderid = Convert.ToInt32(txtOrderID.Text.Trim());
+                orderid = 1;
             }
-            else { orderid = 1; }
             DropDownList ddlType = (DropDownList)gvList.Rows[index].FindControl("ddlIsFunction");
             DropDownList ddlIsShow = (DropDownList)gvList.Rows[index].FindControl("ddlIsShow");
             bool issystem = false;
